@@ -452,11 +452,11 @@ namespace DxlConversion
 		}
 
 		/// <summary>
-		/// markers holds the fixed marker strings; entries starts empty.
+		/// splitSeparators holds the fixed marker strings that cut decoded rich text; entries starts empty.
 		/// </summary>
 		public DxlConverter()
 		{
-			this.markers = new string[]
+			this.splitSeparators = new string[]
 			{
 				StringLookup.kR2cFJps1S(11546),
 				StringLookup.kR2cFJps1S(11572),

@@ -5,7 +5,6 @@ namespace DxlConversion
 {
     partial class DxlConverter
     {
-        string[] splitSeparators;
         System.Collections.Generic.List<string> cachedItems;
         /// <summary>
         /// Mutates the caller's builder in place, then returns its full text.

@@ -23,7 +23,7 @@ namespace NotesMailConversion
 
 		private bool normalizeAddresses;
 
-		private List<NSSMTPCN> smtpAddresses;
+		private List<SmtpContact> smtpAddresses;
 
 		private string mailServer;
 
@@ -77,12 +77,12 @@ namespace NotesMailConversion
 			return normalizeAddresses;
 		}
 
-		public void SetSmtpAddresses(List<NSSMTPCN> e)
+		public void SetSmtpAddresses(List<SmtpContact> e)
 		{
 			smtpAddresses = e;
 		}
 
-		public List<NSSMTPCN> GetSmtpAddresses()
+		public List<SmtpContact> GetSmtpAddresses()
 		{
 			return smtpAddresses;
 		}
@@ -260,7 +260,7 @@ namespace NotesMailConversion
 			{
 				if (GetSmtpAddresses() != null)
 				{
-					foreach (NSSMTPCN current in GetSmtpAddresses())
+					foreach (SmtpContact current in GetSmtpAddresses())
 					{
 						if (current.cn_address != null && current.cn_address == e)
 						{
