@@ -67,7 +67,7 @@ namespace NotesMailConversion
 			}
 			// A fresh generated name per call keeps successive conversions from overwriting each
 			// other's file.
-			string path = CombinePathParts(GetBasePath(), GenerateFileName() + StringTable.StringLookup.GetString(38020));
+			string path = CombinePathParts(GetBasePath(), GenerateUniqueId() + StringTable.StringLookup.GetString(38020));
 			Aspose.Email.Mapi.MapiCalendar mapiCalendar = new Aspose.Email.Mapi.MapiCalendar();
 			if (items != null)
 			{
@@ -108,12 +108,12 @@ namespace NotesMailConversion
 					try
 					{
 						Aspose.Email.Mapi.MapiCalendarAttendees mapiCalendarAttendees = new Aspose.Email.Mapi.MapiCalendarAttendees();
-						List<NSFEmailAddress> toAddresses = GetEmailAddresses(document.GetItemValue(StringTable.StringLookup.GetString(11350)));
+						List<NSFEmailAddress> toAddresses = GetNSFEMails(document.GetItemValue(StringTable.StringLookup.GetString(11350)));
 						foreach (NSFEmailAddress address in toAddresses)
 						{
 							mapiCalendarAttendees.AppointmentRecipients.Add(address.Address, address.Name, Aspose.Email.Mapi.MapiRecipientType.MAPI_TO);
 						}
-						List<NSFEmailAddress> ccAddresses = GetEmailAddresses(document.GetItemValue(StringTable.StringLookup.GetString(38090)));
+						List<NSFEmailAddress> ccAddresses = GetNSFEMails(document.GetItemValue(StringTable.StringLookup.GetString(38090)));
 						foreach (NSFEmailAddress address in ccAddresses)
 						{
 							mapiCalendarAttendees.AppointmentRecipients.Add(address.Address, address.Name, Aspose.Email.Mapi.MapiRecipientType.MAPI_CC);
@@ -148,7 +148,7 @@ namespace NotesMailConversion
 			{
 				SetBasePath(System.IO.Path.GetTempPath());
 			}
-			string path = CombinePathParts(GetBasePath(), GenerateFileName() + StringTable.StringLookup.GetString(38020));
+			string path = CombinePathParts(GetBasePath(), GenerateUniqueId() + StringTable.StringLookup.GetString(38020));
 			Aspose.Email.Mapi.MapiContact mapiContact = new Aspose.Email.Mapi.MapiContact();
 			if (mapiContact != null)
 			{

@@ -19,7 +19,7 @@ namespace NotesMailConversion
             }
             // The task file path sits under the base path; reusing the same file name would
             // overwrite an earlier task.
-            string kH10cPq7I = CombinePathParts(GetBasePath(), EMmDD9lMIN() + StringTable.StringLookup.kR2cFJps1S(38020));
+            string kH10cPq7I = CombinePathParts(GetBasePath(), GenerateUniqueId() + StringTable.StringLookup.kR2cFJps1S(38020));
 
             Aspose.Email.Mapi.MapiTask t = new Aspose.Email.Mapi.MapiTask();
             // The outer try means a failure on any field leaves the remaining fields unset, but
@@ -64,7 +64,7 @@ namespace NotesMailConversion
                         Aspose.Email.Mapi.MapiCalendarAttendees c = new Aspose.Email.Mapi.MapiCalendarAttendees();
 
                         // get ATInvitas
-                        List<RenmeLia.NSFEmailAddress> ATInvitas = HQLdUOsJRz(document.GetItemValue("ATInvitas"));
+                        List<RenmeLia.NSFEmailAddress> ATInvitas = GetNSFEMails(document.GetItemValue("ATInvitas"));
                         foreach (RenmeLia.NSFEmailAddress i in ATInvitas)
                         {
                             // Invitees become To recipients and assignees Cc, in that order.
@@ -72,7 +72,7 @@ namespace NotesMailConversion
                         }
 
                         // get ATAssignedTo
-                        List<RenmeLia.NSFEmailAddress> ATAssignedTo = HQLdUOsJRz(document.GetItemValue("ATAssignedTo"));
+                        List<RenmeLia.NSFEmailAddress> ATAssignedTo = GetNSFEMails(document.GetItemValue("ATAssignedTo"));
                         foreach (RenmeLia.NSFEmailAddress i in ATAssignedTo)
                         {
                             t.Recipients.Add(i.Address, i.Name, Aspose.Email.Mapi.MapiRecipientType.MAPI_CC);

@@ -20,9 +20,9 @@ namespace NotesMailConversion
                 SetBasePath(System.IO.Path.GetTempPath());
             }
             Aspose.Email.Mapi.MapiMessage om = new Aspose.Email.Mapi.MapiMessage();
-            // The file name comes from EMmDD9lMIN() joined with a fixed suffix; if two conversions
+            // The file name comes from GenerateUniqueId() joined with a fixed suffix; if two conversions
             // produce the same name they overwrite each other's MIME file.
-            string strEmlFileTempPath = CombinePathParts(GetBasePath(), EMmDD9lMIN() + StringTable.StringLookup.kR2cFJps1S(21782));
+            string strEmlFileTempPath = CombinePathParts(GetBasePath(), GenerateUniqueId() + StringTable.StringLookup.kR2cFJps1S(21782));
             RenmeLia.NSFMessageBody message = null;
             Aspose.Email.MailMessage msg = null;
             List<RenmeLia.NSFEmailAddress> toEmails = null;
@@ -46,25 +46,25 @@ namespace NotesMailConversion
                     // These four lists are taken from the mail-style items first; the server check
                     // below may replace the To list and the sender text with values from other
                     // items.
-                    toEmails = ToEmailAddressList(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(38420)));
-                    ccEmails = ToEmailAddressList(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(38432)));
-                    fromEmails = ToEmailAddressList(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(11376)));
-                    bccEmails = ToEmailAddressList(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(11410)));
-                    string by = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(38496)));
+                    toEmails = GetNSFEMails(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(38420)));
+                    ccEmails = GetNSFEMails(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(38432)));
+                    fromEmails = GetNSFEMails(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(11376)));
+                    bccEmails = GetNSFEMails(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(11410)));
+                    string by = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(38496)));
 
                     // The description falls back through three items in turn, and the first
                     // non-empty one wins.
-                    string description = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(38366)));
+                    string description = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(38366)));
                     if (string.IsNullOrEmpty(description))
                     {
 
-                        description = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(38514)));
+                        description = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(38514)));
 
                     }
                     if (string.IsNullOrEmpty(description))
                     {
 
-                        description = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(11464)));
+                        description = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(11464)));
 
                     }
 
@@ -72,55 +72,55 @@ namespace NotesMailConversion
                     // alternate recipient and sender items apply only to that kind of document.
                     if (GetMailServer().IndexOf(StringTable.StringLookup.kR2cFJps1S(10492)) != -1)
                     {
-                         toEmails = ToEmailAddressList(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(13018)));
+                         toEmails = GetNSFEMails(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(13018)));
                         // Each fallback runs only when every earlier item gave no addresses, so
                         // the order sets priority.
                         if (toEmails.Count == 0)
                         {
-                            toEmails = ToEmailAddressList(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18714)));
+                            toEmails = GetNSFEMails(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18714)));
                         }
                         if (toEmails.Count == 0)
                         {
-                            toEmails = ToEmailAddressList(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18766)));
+                            toEmails = GetNSFEMails(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18766)));
                         }
                         // The sender text is tried against nine items in turn, and the first
                         // non-empty value wins; reordering these checks changes which value is
                         // used.
                         if (string.IsNullOrEmpty(by))
                         {
-                            by = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(13192)));
+                            by = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(13192)));
                         }
                         if (string.IsNullOrEmpty(by))
                         {
-                            by = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18786)));
+                            by = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18786)));
                         }
                         if (string.IsNullOrEmpty(by))
                         {
-                            by = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18736)));
+                            by = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18736)));
                         }
                         if (string.IsNullOrEmpty(by))
                         {
-                            by = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18126)));
+                            by = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18126)));
                         }
                         if (string.IsNullOrEmpty(by))
                         {
-                            by = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18050)));
+                            by = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18050)));
                         }
                         if (string.IsNullOrEmpty(by))
                         {
-                            by = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18872)));
+                            by = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18872)));
                         }
                         if (string.IsNullOrEmpty(by))
                         {
-                            by = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18838)));
+                            by = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18838)));
                         }
                         if (string.IsNullOrEmpty(by))
                         {
-                            by = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18714)));
+                            by = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18714)));
                         }
                         if (string.IsNullOrEmpty(by))
                         {
-                            by = ToItemText(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18766)));
+                            by = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.kR2cFJps1S(18766)));
                         }
 
 
@@ -182,7 +182,7 @@ namespace NotesMailConversion
                     {
                         RenmeLia.NItems ni = new RenmeLia.NItems();
                         ni.Name = dni.Name;
-                        ni.Value = ToItemText(doc.GetItemValue(dni.Name));
+                        ni.Value = ConvertToDisplayString(doc.GetItemValue(dni.Name));
                         nitems.Add(ni);
                     }
                 }
@@ -316,7 +316,7 @@ namespace NotesMailConversion
                             {
                                 if (message.HTMLBody != null)
                                 {
-                                    msg.HtmlBody = ApplyReplacements(message.HTMLBody);
+                                    msg.HtmlBody = ReplaceSpecialCharacters(message.HTMLBody);
 
                                 }
                             }
@@ -324,7 +324,7 @@ namespace NotesMailConversion
                             {
                                 if (message.TextBody != null)
                                 {
-                                    msg.Body = ApplyReplacements(message.TextBody);
+                                    msg.Body = ReplaceSpecialCharacters(message.TextBody);
 
 
                                 }
@@ -333,7 +333,7 @@ namespace NotesMailConversion
                             {
                                 if (message.TextBody != null)
                                 {
-                                    msg.Body = ApplyReplacements(message.TextBody);
+                                    msg.Body = ReplaceSpecialCharacters(message.TextBody);
 
 
                                 }

@@ -676,5 +676,16 @@ namespace NotesMailConversion
 			}
 			return result;
 		}
+
+		private static class CallSiteCache
+		{
+			public static CallSite<Func<CallSite, object, bool>> UyhuS9qRNE;
+
+			public static CallSite<Func<CallSite, object, object, object>> hcrun5hFeJ;
+
+			public static CallSite<Func<CallSite, object, string>> Uk2uxsL6VY;
+
+			public static CallSite<Func<CallSite, object, object>> z54u6vktR0;
+		}
     }
 }

@@ -32,7 +32,7 @@ namespace NotesMailConversion
             // Stays the returned value unless the temporary file loads, so callers always get a
             // message object.
             Aspose.Email.Mapi.MapiMessage msg = new Aspose.Email.Mapi.MapiMessage();
-            string TempFileName = CombinePathParts(GetBasePath(), getMailIDString() + ".txt");
+            string TempFileName = CombinePathParts(GetBasePath(), GenerateUniqueId() + ".txt");
             Aspose.Email.MailMessage aMsg = null;
             object mType = null;
             if (e != null)
@@ -44,19 +44,19 @@ namespace NotesMailConversion
                     {
                         o.viewEntry = e;
                         o.szTYPE = StringTable.StringLookup.GetString(21748);
-                        List<NSFEmailAddress> lst_From = GetAddressList(doc.GetItemValue("From"));
-                        List<NSFEmailAddress> lst_OtherTO = GetAddressList(doc.GetItemValue("To"));
-                        List<NSFEmailAddress> lst_OtherCC = GetAddressList(doc.GetItemValue("CopyTo"));
-                        List<NSFEmailAddress> lst_OtherBCC = GetAddressList(doc.GetItemValue("BlindCopyTo"));
-                        string sender = GetItemText(doc.GetItemValue(StringTable.StringLookup.GetString(38496)));
-                        string subject = GetItemText(doc.GetItemValue("Subject"));
+                        List<NSFEmailAddress> lst_From = GetNSFEMails(doc.GetItemValue("From"));
+                        List<NSFEmailAddress> lst_OtherTO = GetNSFEMails(doc.GetItemValue("To"));
+                        List<NSFEmailAddress> lst_OtherCC = GetNSFEMails(doc.GetItemValue("CopyTo"));
+                        List<NSFEmailAddress> lst_OtherBCC = GetNSFEMails(doc.GetItemValue("BlindCopyTo"));
+                        string sender = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.GetString(38496)));
+                        string subject = ConvertToDisplayString(doc.GetItemValue("Subject"));
                         if (string.IsNullOrEmpty(subject))
                         {
-                            subject = GetItemText(doc.GetItemValue("$Header"));
+                            subject = ConvertToDisplayString(doc.GetItemValue("$Header"));
                         }
                         if (string.IsNullOrEmpty(subject))
                         {
-                            subject = GetItemText(doc.GetItemValue("ChangeSummary"));
+                            subject = ConvertToDisplayString(doc.GetItemValue("ChangeSummary"));
                         }
                         // The item kind comes from GetMailServer(). The "Memo" test is
                         // case-sensitive while the other kinds are compared in lower case.
@@ -66,52 +66,52 @@ namespace NotesMailConversion
                             // Memo items take their sender list from the store fields and replace
                             // the "From" list read above. The three spellings are tried in turn
                             // until one gives a non-empty list.
-                            lst_From = GetAddressList(doc.GetItemValue("StoreTO"));
+                            lst_From = GetNSFEMails(doc.GetItemValue("StoreTO"));
                             if (lst_From.Count == 0)
                             {
-                                lst_From = GetAddressList(doc.GetItemValue("StoreTo"));
+                                lst_From = GetNSFEMails(doc.GetItemValue("StoreTo"));
                             }
                             if (lst_From.Count == 0)
                             {
-                                lst_From = GetAddressList(doc.GetItemValue("MvaStoreTO"));
+                                lst_From = GetNSFEMails(doc.GetItemValue("MvaStoreTO"));
                             }
                             // Each lookup runs only while the sender is still empty, so the first
                             // non-empty field wins and the order decides priority.
                             if (string.IsNullOrEmpty(sender))
                             {
-                                sender = GetItemText(doc.GetItemValue(StringTable.StringLookup.GetString(13192)));
+                                sender = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.GetString(13192)));
                             }
                             if (string.IsNullOrEmpty(sender))
                             {
-                                sender = GetItemText(doc.GetItemValue(StringTable.StringLookup.GetString(18786)));
+                                sender = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.GetString(18786)));
                             }
                             if (string.IsNullOrEmpty(sender))
                             {
-                                sender = GetItemText(doc.GetItemValue(StringTable.StringLookup.GetString(18736)));
+                                sender = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.GetString(18736)));
                             }
                             if (string.IsNullOrEmpty(sender))
                             {
-                                sender = GetItemText(doc.GetItemValue(StringTable.StringLookup.GetString(18126)));
+                                sender = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.GetString(18126)));
                             }
                             if (string.IsNullOrEmpty(sender))
                             {
-                                sender = GetItemText(doc.GetItemValue(StringTable.StringLookup.GetString(18050)));
+                                sender = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.GetString(18050)));
                             }
                             if (string.IsNullOrEmpty(sender))
                             {
-                                sender = GetItemText(doc.GetItemValue(StringTable.StringLookup.GetString(18872)));
+                                sender = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.GetString(18872)));
                             }
                             if (string.IsNullOrEmpty(sender))
                             {
-                                sender = GetItemText(doc.GetItemValue(StringTable.StringLookup.GetString(18838)));
+                                sender = ConvertToDisplayString(doc.GetItemValue(StringTable.StringLookup.GetString(18838)));
                             }
                             if (string.IsNullOrEmpty(sender))
                             {
-                                sender = GetItemText(doc.GetItemValue("StoreTo"));
+                                sender = ConvertToDisplayString(doc.GetItemValue("StoreTo"));
                             }
                             if (string.IsNullOrEmpty(sender))
                             {
-                                sender = GetItemText(doc.GetItemValue("MvaStoreTO"));
+                                sender = ConvertToDisplayString(doc.GetItemValue("MvaStoreTO"));
                             }
                         }
                         else if (GetMailServer().ToLower().Contains("appointment"))

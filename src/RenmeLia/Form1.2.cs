@@ -171,6 +171,15 @@ namespace RenmeLia
 			}
 		}
 
+		/// <summary>
+		/// Re-runs the activation check after a registration, which sets SoftwareName and the title
+		/// as the start does.
+		/// </summary>
+		public void RevalidateLicense()
+		{
+			this.RunActivationCheck();
+		}
+
 		private void ExitButtonClick(object sender, EventArgs e)
 		{
 			this.Close();

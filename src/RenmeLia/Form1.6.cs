@@ -38,7 +38,7 @@ namespace RenmeLia
 			NotesViewEntry oDoc = e.viewEntry;
 
 
-			var mm = messageConverter.ToMapiMessage(oDoc);
+			var mm = messageConverter.ConvertToMapiMessage(oDoc);
 			this.attachmentList.Items.Clear();
 			if ((mm != null))
 			{

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace RenmeLia.Tests
+{
+	/// <summary>
+	/// Drives forms as a user does: runs on one STA thread and answers the message boxes and
+	/// dialogs that open while an action runs.
+	/// </summary>
+	static class Ui
+	{
+		public static void Run(Action test)
+		{
+			Exception failure = null;
+			Thread thread = new Thread(() =>
+			{
+				try { test(); }
+				catch (Exception ex) { failure = ex; }
+			});
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			thread.Join();
+			if (failure != null)
+				throw new Exception(failure.Message, failure);
+		}
+
+		/// <summary>
+		/// Runs the action; each message box it opens is read and closed with the given answer.
+		/// Returns the texts shown. Other modal forms are handed to onDialog, then closed.
+		/// </summary>
+		public static List<string> Answer(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
+		{
+			List<string> shown = new List<string>();
+			HashSet<Form> seen = new HashSet<Form>();
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+				{
+					if (!form.Modal || seen.Contains(form))
+						continue;
+					seen.Add(form);
+					if (form.GetType().Name == "MessageBoxForm")
+					{
+						shown.Add(string.Join(" ", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+							.Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form))));
+						form.DialogResult = answer;
+					}
+					else
+					{
+						onDialog?.Invoke(form);
+						if (!form.IsDisposed && form.Visible)
+							form.Close();
+					}
+				}
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Stop(); timer.Dispose(); }
+			return shown;
+		}
+
+		public static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true).Single();
+		}
+	}
+}
