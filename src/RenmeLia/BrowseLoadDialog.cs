@@ -7,7 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Paravit;
+using BrightIdeasSoftware;
 
 namespace RenmeLia
 {

@@ -12,7 +12,7 @@ using System.Globalization;
 using System.Collections.Generic;
 using System.Diagnostics;
 using SevenZip;
-using Paravit;
+using BrightIdeasSoftware;
 using Aspose.Email;
 using System.Text;
 using System.ComponentModel;
@@ -102,10 +102,7 @@ namespace RenmeLia
 			NotesSession NotesFTA = null;
 			try
 			{
-				// Creates the Notes session through its COM class id, so the Notes client must be
-				// registered on the machine.
-				var notesSessionType = Type.GetTypeFromCLSID(new Guid("{AA7CAAE1-9F9F-101C-8D1E-02608C4EA8CD}"));
-				NotesFTA = (NotesSession)Activator.CreateInstance(notesSessionType);
+				NotesFTA = new NotesSession();
 				// An empty password is passed by LoadSourceFiles.
 				NotesFTA.Initialize(pPassword);
 

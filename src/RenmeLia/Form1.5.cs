@@ -12,7 +12,7 @@ using Microsoft.CSharp;
 using Microsoft.Exchange.WebServices.Data;
 using Microsoft.Identity.Client;
 using MRG.Controls.UI;
-using Paravit;
+using BrightIdeasSoftware;
 
 namespace RenmeLia
 {

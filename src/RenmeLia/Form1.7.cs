@@ -1,6 +1,6 @@
 using Microsoft.Exchange.WebServices.Data;
 using Microsoft.Identity.Client;
-using Welbelix;
+using BrightIdeasSoftware;
 using SevenZip;
 using System;
 using System.ComponentModel;

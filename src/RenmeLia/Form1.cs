@@ -23,7 +23,7 @@ using CsvHelper.Configuration;
 using Domino;
 using Microsoft.Exchange.WebServices.Data;
 using MRG.Controls.UI;
-using Paravit;
+using BrightIdeasSoftware;
 using OutlookStyleControls;
 using SevenZip;
 using NotesMailConversion;

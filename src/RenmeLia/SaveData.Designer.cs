@@ -74,9 +74,9 @@ namespace RenmeLia
             this.label4 = new System.Windows.Forms.Label();
             this.dtpmax = new System.Windows.Forms.DateTimePicker();
             this.dtpmin = new System.Windows.Forms.DateTimePicker();
-            this.objListFolderType = new Welbelix.FastObjectListView();
-            this.objColExportType = new Welbelix.OLVColumn();
-            this.objColExportTypeDescription = new Welbelix.OLVColumn();
+            this.objListFolderType = new BrightIdeasSoftware.FastObjectListView();
+            this.objColExportType = new BrightIdeasSoftware.OLVColumn();
+            this.objColExportTypeDescription = new BrightIdeasSoftware.OLVColumn();
             this.header = new System.Windows.Forms.Panel();
             this.picwww = new System.Windows.Forms.PictureBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -727,9 +727,9 @@ namespace RenmeLia
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.DateTimePicker dtpmax;
         private System.Windows.Forms.DateTimePicker dtpmin;
-        private Welbelix.FastObjectListView objListFolderType;
-        private Welbelix.OLVColumn objColExportType;
-        private Welbelix.OLVColumn objColExportTypeDescription;
+        private BrightIdeasSoftware.FastObjectListView objListFolderType;
+        private BrightIdeasSoftware.OLVColumn objColExportType;
+        private BrightIdeasSoftware.OLVColumn objColExportTypeDescription;
         private System.Windows.Forms.Panel header;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.PictureBox picwww;

@@ -10,7 +10,7 @@ using Aspose.Email.Storage.Mbox;
 using Aspose.Email.Storage.Pst;
 using Domino;
 using NotesMailConversion;
-using Welbelix;
+using BrightIdeasSoftware;
 using SevenZip;
 using StringLookup = StringTable.StringLookup;
 
