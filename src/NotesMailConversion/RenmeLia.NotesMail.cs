@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using RenmeLia;
 using Domino;
+using LumiSoft.Net.Mime;
 
 namespace NotesMailConversion
 {
