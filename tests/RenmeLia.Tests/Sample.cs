@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using Domino;
 
 namespace RenmeLia.Tests
@@ -23,6 +25,36 @@ namespace RenmeLia.Tests
 		public static NotesDatabase Open()
 		{
 			return new NotesSession().GetDatabase("", Path, false);
+		}
+
+		/// <summary>
+		/// Loads the sample as the main window loads a source: the source with its database,
+		/// exporter and folders, and the folder tree the dialogs are handed (a root node named by
+		/// the file's path; views below it, folders under "Personal Folders").
+		/// </summary>
+		public static sourceFileList Load(TreeView tree, List<clsFolderList> folders)
+		{
+			NotesSession session = new NotesSession();
+			sourceFileList source = new sourceFileList { FilePath = Path, FileName = System.IO.Path.GetFileName(Path) };
+			source.notesDatabase = session.GetDatabase("", Path, false);
+			source.exporter = session.CreateDXLExporter();
+			TreeNode root = tree.Nodes.Add(Path);
+			foreach (NotesView view in (object[])source.notesDatabase.Views)
+			{
+				clsFolderList folder = new clsFolderList { FullPath = view.Name, FolderName = view.Name, MessageCount = view.EntryCount, isFolder = view.IsFolder ? "Folder" : "View" };
+				string key = "";
+				TreeNode node = root;
+				foreach (string name in ((view.IsFolder ? "Personal Folders\\" : "") + view.Name).Split('\\'))
+				{
+					key += name + "\\";
+					TreeNode[] found = root.Nodes.Find(key, true);
+					node = found.Length > 0 ? found[0] : node.Nodes.Add(key, name);
+				}
+				folder.TreeNode = node;
+				folders.Add(folder);
+			}
+			source.FolderList = folders;
+			return source;
 		}
 
 		public static string TempDir()
