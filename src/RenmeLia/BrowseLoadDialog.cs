@@ -464,7 +464,7 @@ namespace RenmeLia
 			btnBrowseFolder.Name = "btnBrowseFolder";
 			btnBrowseFolder.Size = new Size(128, 38);
 			btnBrowseFolder.TabIndex = 17;
-			btnBrowseFolder.Text = "Add Folder";
+			btnBrowseFolder.Text = "Convert";
 			btnBrowseFolder.TextAlign = ContentAlignment.MiddleLeft;
 			btnBrowseFolder.TextImageRelation = TextImageRelation.ImageBeforeText;
 			btnBrowseFolder.UseVisualStyleBackColor = false;
@@ -480,7 +480,7 @@ namespace RenmeLia
 			btnConvert.Name = "btnConvert";
 			btnConvert.Size = new Size(136, 34);
 			btnConvert.TabIndex = 22;
-			btnConvert.Text = "Convert";
+			btnConvert.Text = "Add Folder";
 			btnConvert.TextAlign = ContentAlignment.MiddleLeft;
 			btnConvert.TextImageRelation = TextImageRelation.ImageBeforeText;
 			btnConvert.UseVisualStyleBackColor = false;

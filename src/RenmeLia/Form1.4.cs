@@ -403,8 +403,8 @@ namespace RenmeLia
 				// in-memory stream.
 				string licenseKey = "ASPOSE_LICENSE_PLACEHOLDER";
 				Aspose.Email.License license = new Aspose.Email.License();
-				licenseKey = DecodeLicense(licenseKey);
-				string licenseText = DecryptLicense(licenseKey);
+				licenseKey = DecompressBase64(licenseKey);
+				string licenseText = DecryptString(licenseKey);
 				Stream licenseStream = new MemoryStream(Encoding.UTF8.GetBytes(licenseText));
 				licenseStream.Seek(0L, SeekOrigin.Begin);
 				license.SetLicense(licenseStream);
@@ -421,6 +421,7 @@ namespace RenmeLia
 				browseContext.Dialog = new BrowseLoadDialog();
 				browseContext.Dialog.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 				browseContext.Dialog.sourceFileListData = sourceFileListData;
+				browseContext.Dialog.ProductInfo = ProductInfo;
 				browseContext.Dialog.FormClosed += new System.Windows.Forms.FormClosedEventHandler(browseContext.OnBrowseDialogClosed);
 				// Modal, so sourceFileListData reflects the dialog's changes once this returns.
 				browseContext.Dialog.ShowDialog();
@@ -447,11 +448,11 @@ namespace RenmeLia
 			folderTree.Invoke(new MethodInvoker(BeginTreeUpdate));
 			if (e.Node.Checked)
 			{
-				SetChildNodeCheckedState(e.Node, true);
+				SetChildrenChecked(e.Node, true);
 			}
 			else
 			{
-				SetChildNodeCheckedState(e.Node, false);
+				SetChildrenChecked(e.Node, false);
 			}
 			folderTree.Invoke(new MethodInvoker(EndTreeUpdate));
 		}
@@ -524,6 +525,8 @@ namespace RenmeLia
 								loadingPanel.Visible = true;
 								loadingCircle.Active = true;
 								loadingLabel.Text = "Please Wait...";
+								cancelButton.Visible = true;
+								progressBar.Maximum = AllMessages;
 							});
 
 						}
@@ -533,6 +536,8 @@ namespace RenmeLia
 							loadingPanel.Visible = true;
 							loadingCircle.Active = true;
 							loadingLabel.Text = "Please Wait...";
+							cancelButton.Visible = true;
+							progressBar.Maximum = AllMessages;
 						}
                             // Notes view entry collections are 1-based, so i runs from 1 through
                             // Count.

@@ -189,6 +189,11 @@ namespace RenmeLia
 						Owner.TempPath = Dialog.tempPath;
 						Owner.isRunning = false;
 						Owner.sourceFileListData = Dialog.sourceFileListData;
+						Owner.showpredefineFolder = Dialog.showpredefinefolder;
+						foreach (sourceFileList source in Dialog.sourceFileListData)
+						{
+							source.extactBodyByDXL = Dialog.extactBodyByDXL;
+						}
 						try
 						{
 							Owner.statusLabel.Text = "Scan result load ready...";

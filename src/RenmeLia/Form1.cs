@@ -409,7 +409,7 @@ namespace RenmeLia
                 if (!string.IsNullOrEmpty(this.licenseXml))
                 {
                     text = this.licenseXml;
-                    text = this.DecompressBase64(this.DecryptString(text));
+                    text = DecompressBase64(DecryptString(text));
                     try
                     {
                         XDocument xdocument2 = System.Xml.Linq.XDocument.Parse(text);
