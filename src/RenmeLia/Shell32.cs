@@ -1,10 +1,13 @@
 using System;
+using System.Drawing;
 using System.Runtime.InteropServices;
 
 namespace RenmeLia
 {
 	/// <summary>
-	/// The shell declarations IconReader uses to read a file's icon.
+	/// The shell call IconReader uses to read a file's icon. There is no Windows shell under Mono,
+	/// so SHGetFileInfo gives the icon the system associates with the file; the matching
+	/// DestroyIcon call is mapped to a no-op in App.config, as that icon is freed by its owner.
 	/// </summary>
 	public static class Shell32
 	{
@@ -29,7 +32,14 @@ namespace RenmeLia
 			public string szTypeName;
 		}
 
-		[DllImport("shell32.dll", CharSet = CharSet.Auto)]
-		public static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbFileInfo, uint uFlags);
+		// The icon last handed out, kept alive while its caller copies it.
+		private static Icon current;
+
+		public static IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbFileInfo, uint uFlags)
+		{
+			current = Icon.ExtractAssociatedIcon(pszPath ?? System.Windows.Forms.Application.ExecutablePath);
+			psfi.hIcon = current.Handle;
+			return new IntPtr(1);
+		}
 	}
 }

@@ -8,10 +8,6 @@ using Domino;
 using MimeKit;
 using Xunit;
 
-// Ui.Answer answers the message boxes of every open form, so test classes that open forms must
-// not run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace RenmeLia.Tests
 {
 	public class Office365Tests

@@ -5,6 +5,10 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
+// Ui.Answer answers the message boxes of every open form, and Mono's Windows Forms does not take
+// two test threads at once, so tests don't run side by side.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RenmeLia.Tests
 {
 	/// <summary>
