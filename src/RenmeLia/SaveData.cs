@@ -495,10 +495,9 @@ namespace RenmeLia
                                 usages = usages.Replace(StringLookup.kR2cFJps1S(3970), "");
                                 usages = usages.Replace(StringLookup.kR2cFJps1S(3902), "");
 
-                                // The cleaned path is passed as both path and type. A leaf name
-                                // that matches one of the type keys in AddFolder sets the
-                                // container class of any folders created along the path.
-                                AddFolder(usages, usages);
+                                // An empty type lets AddFolder derive each missing folder's
+                                // class from its name, as after a split below.
+                                AddFolder(usages, "");
                                 // pstFolder is where messages of this folder go. After a split it
                                 // is replaced by the folder in the new PST.
                                 pstFolder = GetStandardfolder(usages.ToString());
@@ -540,12 +539,10 @@ namespace RenmeLia
                                         }
 
                                         int splitCount = 0;
-                                        int i = 0;
+                                        int i = 1;
 
                                         // The bound is inclusive. Notes view entry collections are
-                                        // indexed from 1, so GetNthEntry(0) yields no entry, the
-                                        // empty catch absorbs that pass, and the last pass reads
-                                        // entry totalrows.
+                                        // indexed from 1, so the last pass reads entry totalrows.
                                         while (i <= totalrows)
                                         {
                                             splitCount++;
@@ -592,9 +589,8 @@ namespace RenmeLia
                                             if (SoftwareAs != StringLookup.kR2cFJps1S(21878))
                                             {
                                                 // When SoftwareAs differs from the full-version key,
-                                                // the loop stops after i = 29. Because index 0
-                                                // yields no entry, at most 29 real entries per
-                                                // folder are exported.
+                                                // the loop stops after i = 29, so at most 29 entries
+                                                // per folder are exported.
                                                 if (i > 29)
                                                 {
                                                     break;
@@ -769,7 +765,7 @@ namespace RenmeLia
                                                     }
 
 
-                                                    int i = 0;
+                                                    int i = 1;
                                                     while (i <= totalrows)
                                                     {
                                                         if (SoftwareAs != StringLookup.kR2cFJps1S(21878))
@@ -977,7 +973,7 @@ namespace RenmeLia
                                             {
 
 
-                                                int i = 0;
+                                                int i = 1;
                                                 while (i <= totalrows)
                                                 {
                                                     if (SoftwareAs != StringLookup.kR2cFJps1S(21878))
@@ -1016,8 +1012,7 @@ namespace RenmeLia
                                                                 if (msgSource != null)
                                                                 {
                                                                     // The row index passed is the loop index, so it
-                                                                    // includes the empty index 0 pass and entries
-                                                                    // skipped by the date filter.
+                                                                    // counts entries skipped by the date filter.
                                                                     csvConvert.WriteContactRecord(msgSource, i);
                                                                 }
                                                             }
@@ -1200,7 +1195,7 @@ namespace RenmeLia
                                         System.IO.Directory.CreateDirectory(desFileName);
 
 
-                                        int i = 0;
+                                        int i = 1;
 
                                         while (i <= totalrows)
                                         {
@@ -1678,7 +1673,7 @@ namespace RenmeLia
                                             lblStatus.Text = StringLookup.kR2cFJps1S(21846) + usages;
                                         }
 
-                                        int i = 0;
+                                        int i = 1;
                                         while (i <= totalrows)
                                         {
                                             if (SoftwareAs != StringLookup.kR2cFJps1S(21878))
@@ -2016,7 +2011,7 @@ namespace RenmeLia
         {
             try
             {
-                string[] folderNames = folderPath.Split(new char[] { Path.DirectorySeparatorChar });
+                string[] folderNames = folderPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
                 // If no PST is open, this throws and the catch returns the previous pstFolder
                 // unchanged.
                 FolderInfo folder = _pstOutLookFile.RootFolder;
@@ -2120,7 +2115,7 @@ namespace RenmeLia
         /// </summary>
         public string AddFolder(string folderPath, string FolderType)
         {
-            string[] folderNames = folderPath.Split(new char[] { Path.DirectorySeparatorChar });
+            string[] folderNames = folderPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
 
             if (FolderType == StringLookup.kR2cFJps1S(17526) || FolderType == StringLookup.kR2cFJps1S(38600) || FolderType == StringLookup.kR2cFJps1S(43084))
             {

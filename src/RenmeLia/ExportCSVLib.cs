@@ -1,0 +1,79 @@
+// Writes one CSV file per exported folder: CSVOpen names it, WriteCSVHeader writes the column
+// names, and each Write*Record call writes one row for a contact, calendar entry, task or mail.
+// All kinds share the one set of columns; a row leaves blank what its kind does not have.
+// CsvHelper does the writing.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Aspose.Email.Mapi;
+using CsvHelper;
+
+namespace RenmeLia
+{
+	public class ExportCSVLib
+	{
+		public string destonationPath;
+
+		/// <summary>The directory the file is written in.</summary>
+		public string folderPath;
+
+		CsvWriter writer;
+
+		/// <summary>
+		/// Starts the file fileBaseName.csv in folderPath; false when there is no name.
+		/// </summary>
+		public bool CSVOpen(string fileBaseName)
+		{
+			if (string.IsNullOrEmpty(fileBaseName))
+				return false;
+			writer = CsvWriter.ToFile(Path.Combine(folderPath, fileBaseName + ".csv"));
+			return true;
+		}
+
+		public bool WriteCSVHeader()
+		{
+			writer.WriteHeader(new[] { "No", "Subject", "Name", "Email", "Phone", "Company", "From", "To", "Cc", "Date", "End", "Location", "Body" });
+			return true;
+		}
+
+		public void WriteContactRecord(MapiContact contact, int index)
+		{
+			writer.WriteRecord(index.ToString(), "", contact.NameInfo.DisplayName, contact.ElectronicAddresses.Email1.EmailAddress, contact.Telephones.BusinessTelephoneNumber ?? contact.Telephones.MobileTelephoneNumber,
+				contact.ProfessionalInfo.CompanyName, "", "", "", "", "", "", contact.Body);
+		}
+
+		public void WriteCalendarRecord(MapiCalendar calendar, int index)
+		{
+			writer.WriteRecord(index.ToString(), calendar.Subject, "", "", "", "", "", Recipients(calendar.Attendees.AppointmentRecipients, MapiRecipientType.MAPI_TO), Recipients(calendar.Attendees.AppointmentRecipients, MapiRecipientType.MAPI_CC),
+				Date(calendar.StartDate), Date(calendar.EndDate), calendar.Location, calendar.Body);
+		}
+
+		public void WriteTaskRecord(MapiTask task, int index)
+		{
+			writer.WriteRecord(index.ToString(), task.Subject, "", "", "", "", "", Recipients(task.Recipients, MapiRecipientType.MAPI_TO), Recipients(task.Recipients, MapiRecipientType.MAPI_CC),
+				Date(task.StartDate), Date(task.DueDate), "", task.Body);
+		}
+
+		public void WriteMailRecord(MapiMessage message, int index)
+		{
+			writer.WriteRecord(index.ToString(), message.Subject, "", "", "", "", PDFCreator.Address(message.SenderName, message.SenderEmailAddress), Recipients(message.Recipients, MapiRecipientType.MAPI_TO), Recipients(message.Recipients, MapiRecipientType.MAPI_CC),
+				Date(message.DeliveryTime), "", "", PDFCreator.BodyText(message));
+		}
+
+		public void CSVClose()
+		{
+			writer.Dispose();
+		}
+
+		static string Recipients(MapiRecipientCollection recipients, MapiRecipientType type)
+		{
+			return string.Join("; ", recipients.Where(r => r.RecipientType == type).Select(r => PDFCreator.Address(r.DisplayName, r.EmailAddress)));
+		}
+
+		static string Date(DateTime date)
+		{
+			return date == DateTime.MinValue ? "" : date.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
+		}
+	}
+}

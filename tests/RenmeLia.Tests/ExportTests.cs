@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Aspose.Email.Mapi;
+using Domino;
+using Xunit;
+
+namespace RenmeLia.Tests
+{
+	/// <summary>
+	/// The export dialog, opened and driven as the main window's Save opens it.
+	/// </summary>
+	public class ExportTests
+	{
+		// Opens SaveData with the members OpenSaveDialog sets, over the sample.
+		static SaveData Open(string edition)
+		{
+			TreeView tree = new TreeView();
+			List<clsFolderList> folders = new List<clsFolderList>();
+			sourceFileList source = Sample.Load(tree, folders);
+			SaveData save = new SaveData { tempPath = Sample.TempDir(), treeView = tree, SoftwareAs = edition, folderList = folders, ProductInfo = new Product(), olmfolderInfo = new List<OLMFolderInfo>(), nscnList = new List<SmtpContact>(), sourceFileListData = new List<sourceFileList> { source }, DestinationStoreName = "sample" };
+			save.Show();
+			return save;
+		}
+
+		// Ticks only the named folder, picks dir in the folder dialog (Mono's: its form's owner is
+		// the FolderBrowserDialog), starts and waits for the end; returns the messages shown. The
+		// output folder's name rests on hidden strings and the time of day, so it lands somewhere
+		// under dir's parent: dir is picked inside a fresh temp folder, which the tests search.
+		static List<string> Export(SaveData save, string folder, string dir)
+		{
+			TreeView tree = Ui.Find<TreeView>(save, "s23110");
+			tree.Nodes[0].Checked = false;
+			tree.Nodes.Find(folder, true)[0].Checked = true;
+			Ui.Answer(() => Ui.Find<Button>(save, "s838").PerformClick(), onDialog: form =>
+			{
+				((FolderBrowserDialog)form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).SelectedPath = dir;
+				form.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+			});
+			return Ui.Answer(() =>
+			{
+				Ui.Find<Button>(save, "s910").PerformClick();
+				DateTime end = DateTime.Now.AddMinutes(1);
+				while (Ui.Find<Label>(save, "s45442").Text != "s21944" && DateTime.Now < end)
+				{
+					Application.DoEvents();
+					Thread.Sleep(50);
+				}
+			});
+		}
+
+		// Each message of the store file the export wrote, as "folder path [container class]: subject".
+		static List<string> Store(string file)
+		{
+			using (ZipArchive zip = ZipFile.OpenRead(file))
+			{
+				Dictionary<string, XElement> folders = XDocument.Load(zip.GetEntry("store.xml").Open()).Root.Elements("folder").ToDictionary(f => (string)f.Attribute("id"));
+				Func<string, string> path = null;
+				path = id => folders.ContainsKey(id) ? path((string)folders[id].Attribute("parent")) + "\\" + (string)folders[id].Attribute("name") : "";
+				return zip.Entries.Where(e => e.FullName.EndsWith(".msg")).Select(e =>
+				{
+					string id = e.FullName.Split('/')[1], msg = Path.Combine(Sample.TempDir(), "m.msg");
+					e.ExtractToFile(msg);
+					return path(id) + " [" + (string)folders[id].Attribute("class") + "]: " + MapiMessage.FromFile(msg).Subject;
+				}).OrderBy(s => s).ToList();
+			}
+		}
+
+		[Fact]
+		public void Export_WritesTheTickedFoldersMessagesIntoTheStoreTheDialogStartsWith()
+		{
+			string dir = Sample.TempDir();
+			Ui.Run(() =>
+			{
+				SaveData save = Open("s45994");
+				Assert.Equal(new[] { "s42702", "s21944" }, Export(save, "Personal Folders", dir + "out").Select(m => m.Trim()));
+				save.Close();
+			});
+			Assert.Equal(new[]
+			{
+				"\\Personal Folders\\($Inbox) [s21728]: Quarterly figures",
+				"\\Personal Folders\\($Inbox) [s21728]: Welcome",
+				"\\Personal Folders\\Projects [s21728]: Project plan",
+				"\\Personal Folders\\Projects\\Alpha [s21728]: Alpha review",
+			}, Store(Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Single()));
+		}
+
+		[Theory]
+		[InlineData("s45994", 29)]
+		[InlineData("s21878", 31)]
+		public void Export_StopsATrialEditionAt29ItemsAFolder(string edition, int written)
+		{
+			string dir = Sample.TempDir(), file = Path.Combine(dir, "many.nsf");
+			File.WriteAllText(file, "<database><folder name=\"Projects\">" + string.Concat(Enumerable.Range(1, 31).Select(i => "<document><item name=\"s38496\"><text>Mail " + i + "</text></item></document>")) + "</folder></database>");
+			Ui.Run(() =>
+			{
+				SaveData save = Open(edition);
+				save.sourceFileListData[0].notesDatabase = new NotesSession().GetDatabase("", file, false);
+				Export(save, "Projects", dir + "out");
+				save.Close();
+			});
+			Assert.Equal(Enumerable.Range(1, written).Select(i => "\\Personal Folders\\Projects [s21728]: Mail " + i).OrderBy(s => s), Store(Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Single(f => f != file)));
+		}
+	}
+}
