@@ -11,6 +11,10 @@ using Aspose.Email.Mapi;
 using Domino;
 using Xunit;
 
+// Ui.Answer answers every modal form open in the process, so two classes driving forms at once
+// answer each other's dialogs: the classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RenmeLia.Tests
 {
 	/// <summary>
