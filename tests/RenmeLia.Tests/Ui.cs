@@ -33,12 +33,17 @@ namespace RenmeLia.Tests
 		}
 
 		/// <summary>
+		/// The texts of the message boxes shown so far during the running Answer.
+		/// </summary>
+		public static List<string> Shown { get; private set; }
+
+		/// <summary>
 		/// Runs the action; each message box it opens is read and closed with the given answer.
 		/// Returns the texts shown. Other modal forms are handed to onDialog, then closed.
 		/// </summary>
 		public static List<string> Answer(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
 		{
-			List<string> shown = new List<string>();
+			List<string> shown = Shown = new List<string>();
 			HashSet<Form> seen = new HashSet<Form>();
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += delegate
@@ -66,6 +71,21 @@ namespace RenmeLia.Tests
 			try { action(); }
 			finally { timer.Stop(); timer.Dispose(); }
 			return shown;
+		}
+
+		/// <summary>
+		/// Lets the window work (its events, workers' invokes and dialogs) until done() holds.
+		/// </summary>
+		public static void Pump(Func<bool> done, int seconds = 60)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!done())
+			{
+				if (DateTime.Now > end)
+					throw new TimeoutException("The window did not finish in time.");
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
 		}
 
 		public static T Find<T>(Control parent, string name) where T : Control
