@@ -17,7 +17,7 @@ namespace RenmeLia
     /// <summary>
     /// Dialog that copies the checked folders of one or more Lotus Notes databases into an IMAP
     /// account. Credentials are checked first, then the upload runs on a BackgroundWorker. Editions
-    /// other than "Premium" stop after thirty messages per folder.
+    /// other than "Premium" stop after 29 messages per folder.
     /// </summary>
     public class GMailMigration : Form
 
@@ -548,9 +548,9 @@ namespace RenmeLia
             try
             {
                 // Each message goes to its own temporary .eml file under tempPath\migration, named
-                // from GetFormNumber. The migration folder is not created here, so it must already
-                // exist or Save throws and the message is skipped.
-                string filepath = tempPath + @"\migration\" + GetFormNumber() + ".eml";
+                // from GetFormNumber.
+                string filepath = Path.Combine(tempPath, "migration", GetFormNumber() + ".eml");
+                Directory.CreateDirectory(Path.GetDirectoryName(filepath));
                 msg.Save(filepath, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.EmlFormat));
                 try
                 {
@@ -653,8 +653,8 @@ namespace RenmeLia
                 {
                     try
                     {
-                        // Both '\' and '/' count as separators, and the path is rebuilt with '\'.
-                        // For example, "A/B" creates "A" and then "A\B". Each segment's create is
+                        // Both '\' and '/' count as separators, and the path is rebuilt with Gmail's
+                        // '/'. For example, "A\B" creates "A" and then "A/B". Each segment's create is
                         // attempted separately, so one failing segment does not stop the ones
                         // after it.
                         foreach (var split in val.Split(new string[] { @"\", @"/" }, StringSplitOptions.RemoveEmptyEntries))
@@ -670,7 +670,7 @@ namespace RenmeLia
                                         client.CreateFolder(strFINNN);
 
                                     }
-                                    strFINNN = strFINNN + @"\";
+                                    strFINNN = strFINNN + "/";
                                 }
                             }
                             catch
@@ -685,7 +685,7 @@ namespace RenmeLia
 
                     }
 
-                    // Drops the trailing '\' added after the last segment. If every segment was
+                    // Drops the trailing '/' added after the last segment. If every segment was
                     // empty, strFINNN is empty, Substring throws, and the outer catch returns
                     // null.
                     val = strFINNN.Substring(0, strFINNN.Length - 1);
@@ -926,13 +926,13 @@ namespace RenmeLia
                                             processedPBExp.Maximum = messageCount + 2;
                                             lblStatus.Text = "Importing Folder :: " + destination;
                                         }
-                                        // The loop runs from 0 to messageCount inclusive. An
+                                        // The loop runs from 1 to messageCount inclusive. An
                                         // exception on any single entry is swallowed, so one bad
                                         // document does not stop the rest of the folder.
-                                        for (int i = 0; i <= messageCount; i++)
+                                        for (int i = 1; i <= messageCount; i++)
                                         {
-                                            // Indexes 0 through 29 are processed, so non-Premium
-                                            // runs upload at most thirty entries per folder. Any
+                                            // Entries 1 through 29 are processed, so non-Premium
+                                            // runs upload at most 29 entries per folder. Any
                                             // value other than the exact string "Premium" counts
                                             // as limited.
                                             if (SoftwareAs != "Premium" && i > 29) break;
