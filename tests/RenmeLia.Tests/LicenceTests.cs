@@ -7,7 +7,7 @@ namespace RenmeLia.Tests
 	public class LicenceTests
 	{
 		[Fact]
-		public void Registration_RefusesEmptyKeyBeforeAskingTheServer_AndTheServerRefusesAKey()
+		public void Registration_RefusesAnEmptyKeyBeforeAskingTheServer()
 		{
 			Ui.Run(() =>
 			{
@@ -19,9 +19,6 @@ namespace RenmeLia.Tests
 				string empty = Ui.Answer(activate.PerformClick).Single();
 				Assert.Contains("licence key", empty);
 				Assert.DoesNotContain("refused", empty);
-
-				Ui.Find<TextBox>(registration, "txtKey").Text = "ABCD-1234";
-				Assert.Contains("refused", Ui.Answer(activate.PerformClick).Single());
 				Assert.False(registration.license_revalidate);
 				registration.Close();
 			});

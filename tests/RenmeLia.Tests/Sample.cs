@@ -28,9 +28,10 @@ namespace RenmeLia.Tests
 		}
 
 		/// <summary>
-		/// Loads the sample as the main window loads a source: the source with its database,
+		/// Loads the sample much as the main window loads a source: the source with its database,
 		/// exporter and folders, and the folder tree the dialogs are handed (a root node named by
-		/// the file's path; views below it, folders under "Personal Folders").
+		/// the file's path; views below it, folders under "Personal Folders"; the main window also
+		/// files some folders, such as ($Inbox), as views by their names).
 		/// </summary>
 		public static sourceFileList Load(TreeView tree, List<clsFolderList> folders)
 		{

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -17,17 +18,33 @@ namespace RenmeLia.Tests
 	/// </summary>
 	static class Ui
 	{
+		// One STA thread runs every test's forms: Mono's Windows Forms posts the completion of
+		// background work to the first thread that used it.
+		static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+		static Ui()
+		{
+			Thread thread = new Thread(() =>
+			{
+				foreach (Action action in work.GetConsumingEnumerable())
+					action();
+			});
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+		}
+
 		public static void Run(Action test)
 		{
 			Exception failure = null;
-			Thread thread = new Thread(() =>
+			ManualResetEventSlim done = new ManualResetEventSlim();
+			work.Add(() =>
 			{
 				try { test(); }
 				catch (Exception ex) { failure = ex; }
+				finally { done.Set(); }
 			});
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			thread.Join();
+			done.Wait();
 			if (failure != null)
 				throw new Exception(failure.Message, failure);
 		}
@@ -39,7 +56,8 @@ namespace RenmeLia.Tests
 
 		/// <summary>
 		/// Runs the action; each message box it opens is read and closed with the given answer.
-		/// Returns the texts shown. Other modal forms are handed to onDialog, then closed.
+		/// Returns the texts shown. Other modal forms are handed to onDialog, or closed without it;
+		/// what onDialog does that opens another modal form it must begin with BeginInvoke.
 		/// </summary>
 		public static List<string> Answer(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
 		{
@@ -59,12 +77,10 @@ namespace RenmeLia.Tests
 							.Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form))));
 						form.DialogResult = answer;
 					}
+					else if (onDialog != null)
+						onDialog(form);
 					else
-					{
-						onDialog?.Invoke(form);
-						if (!form.IsDisposed && form.Visible)
-							form.Close();
-					}
+						form.Close();
 				}
 			};
 			timer.Start();
