@@ -427,10 +427,12 @@ namespace RenmeLia
 				browseContext.Dialog.ShowDialog();
 				try
 				{
-					// The tree is cleared before reloading. Sources that already have a FolderList
-					// are skipped by LoadSourceFiles, so their nodes are not re-added.
+					// The tree is cleared before reloading, so every source is loaded into it again:
+					// LoadSourceFiles skips sources that still have a FolderList.
 					folderTree.Nodes.Clear();
 					if (sourceFileListData!=null && sourceFileListData.Count > 0) {
+						foreach (sourceFileList source in sourceFileListData)
+							source.FolderList = null;
 						BackgroundWorker worker = new BackgroundWorker();
 						worker.DoWork += LoadSourceFiles;                       
 						worker.RunWorkerAsync();

@@ -495,9 +495,10 @@ namespace RenmeLia
                                 usages = usages.Replace(StringLookup.kR2cFJps1S(3970), "");
                                 usages = usages.Replace(StringLookup.kR2cFJps1S(3902), "");
 
-                                // An empty type lets AddFolder derive each missing folder's
-                                // class from its name, as after a split below.
-                                AddFolder(usages, "");
+                                // The cleaned path is passed as both path and type. A leaf name
+                                // that matches one of the type keys in AddFolder sets the
+                                // container class of any folders created along the path.
+                                AddFolder(usages, usages);
                                 // pstFolder is where messages of this folder go. After a split it
                                 // is replaced by the folder in the new PST.
                                 pstFolder = GetStandardfolder(usages.ToString());

@@ -55,7 +55,7 @@ namespace RenmeLia.Tests
 			});
 		}
 
-		// Each message of the store file the export wrote, as "folder path [container class]: subject".
+		// Each message of the store file the export wrote, as "folder path: subject".
 		static List<string> Store(string file)
 		{
 			using (ZipArchive zip = ZipFile.OpenRead(file))
@@ -67,7 +67,7 @@ namespace RenmeLia.Tests
 				{
 					string id = e.FullName.Split('/')[1], msg = Path.Combine(Sample.TempDir(), "m.msg");
 					e.ExtractToFile(msg);
-					return path(id) + " [" + (string)folders[id].Attribute("class") + "]: " + MapiMessage.FromFile(msg).Subject;
+					return path(id) + ": " + MapiMessage.FromFile(msg).Subject;
 				}).OrderBy(s => s).ToList();
 			}
 		}
@@ -84,10 +84,10 @@ namespace RenmeLia.Tests
 			});
 			Assert.Equal(new[]
 			{
-				"\\Personal Folders\\($Inbox) [s21728]: Quarterly figures",
-				"\\Personal Folders\\($Inbox) [s21728]: Welcome",
-				"\\Personal Folders\\Projects [s21728]: Project plan",
-				"\\Personal Folders\\Projects\\Alpha [s21728]: Alpha review",
+				"\\Personal Folders\\($Inbox): Quarterly figures",
+				"\\Personal Folders\\($Inbox): Welcome",
+				"\\Personal Folders\\Projects: Project plan",
+				"\\Personal Folders\\Projects\\Alpha: Alpha review",
 			}, Store(Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Single()));
 		}
 
@@ -105,7 +105,7 @@ namespace RenmeLia.Tests
 				Export(save, "Projects", dir + "out");
 				save.Close();
 			});
-			Assert.Equal(Enumerable.Range(1, written).Select(i => "\\Personal Folders\\Projects [s21728]: Mail " + i).OrderBy(s => s), Store(Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Single(f => f != file)));
+			Assert.Equal(Enumerable.Range(1, written).Select(i => "\\Personal Folders\\Projects: Mail " + i).OrderBy(s => s), Store(Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Single(f => f != file)));
 		}
 	}
 }

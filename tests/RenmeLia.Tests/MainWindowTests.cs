@@ -38,16 +38,22 @@ namespace RenmeLia.Tests
 		{
 			Form notice;
 			Form1 form = Start(out notice);
+			Browse(form, true);
+			return form;
+		}
+
+		static void Browse(Form1 form, bool addSample)
+		{
 			Ui.Answer(() =>
 			{
 				Item(form, "openButton").PerformClick();
 				Ui.Pump(() => Ui.Shown.Any(t => t.Contains("Data Load Successfully")));
 			}, onDialog: d =>
 			{
-				((BrowseLoadDialog)d).sourceFileListData.Add(new sourceFileList { FilePath = Sample.Path, FileName = "sample" });
+				if (addSample)
+					((BrowseLoadDialog)d).sourceFileListData.Add(new sourceFileList { FilePath = Sample.Path, FileName = "sample" });
 				d.Controls.Find("btnBrowseFolder", true).Cast<Button>().Single(b => b.Text == "Convert").PerformClick();
 			});
-			return form;
 		}
 
 		static TreeNode Node(Form1 form, string path)
@@ -87,6 +93,9 @@ namespace RenmeLia.Tests
 				Assert.NotNull(Node(form, "($Inbox)"));
 				Assert.NotNull(Node(form, "Personal Folders\\Projects\\Alpha"));
 				Assert.NotNull(Node(form, "s10492"));
+				// Opening the dialog again keeps the sources already loaded in the tree.
+				Browse(form, false);
+				Assert.NotNull(Node(form, "Personal Folders\\Projects\\Alpha"));
 				form.Dispose();
 			});
 		}
