@@ -14,6 +14,9 @@ namespace RenmeLia
 
 		public static void Show(Type splashType)
 		{
+			// The calling thread's Windows Forms context is made first: under Mono, background
+			// work reports back through the thread that made the first one.
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			ManualResetEvent shown = new ManualResetEvent(false);
 			Thread thread = new Thread(() =>
 			{

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using Xunit;
@@ -75,12 +76,26 @@ namespace RenmeLia.Tests
 		{
 			Ui.Run(() =>
 			{
-				Form notice;
-				Form1 form = Start(out notice);
+				Form notice = null;
+				string title = null;
+				MethodInfo main = typeof(Form1).Assembly.GetType("Launcher.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+				List<string> shown = Ui.Answer(() => main.Invoke(null, null), DialogResult.Yes, d =>
+				{
+					notice = d;
+					title = d.Owner.Text;
+					d.Close();
+					// Closes the window once it is back in its own loop; the close is confirmed.
+					Timer close = new Timer { Interval = 500 };
+					close.Tick += delegate
+					{
+						close.Stop();
+						d.Owner.Close();
+					};
+					close.Start();
+				});
 				Assert.IsType<EvaluationsDlg>(notice);
-				Assert.EndsWith("s45994 - Trial", form.Text);
-				Assert.True(form.Visible);
-				form.Dispose();
+				Assert.EndsWith("s45994 - Trial", title);
+				Assert.Single(shown);
 			});
 		}
 
