@@ -4,7 +4,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Aspose.Email.Mapi;
@@ -46,12 +45,7 @@ namespace RenmeLia.Tests
 			return Ui.Answer(() =>
 			{
 				Ui.Find<Button>(save, "s910").PerformClick();
-				DateTime end = DateTime.Now.AddMinutes(1);
-				while (Ui.Find<Label>(save, "s45442").Text != "s21944" && DateTime.Now < end)
-				{
-					Application.DoEvents();
-					Thread.Sleep(50);
-				}
+				Ui.Pump(() => Ui.Find<Label>(save, "s45442").Text == "s21944");
 			});
 		}
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Domino;
 using MailKit;
@@ -46,12 +45,7 @@ namespace RenmeLia.Tests
 			{
 				Ui.Find<Button>(gmail, "btnMigAccN").PerformClick();
 				Ui.Find<Button>(gmail, "btnLoadFolderHI").PerformClick();
-				DateTime end = DateTime.Now.AddMinutes(1);
-				while (Ui.Find<Label>(gmail, "lblStatus").Text != "Completed" && DateTime.Now < end)
-				{
-					Application.DoEvents();
-					Thread.Sleep(50);
-				}
+				Ui.Pump(() => Ui.Find<Label>(gmail, "lblStatus").Text == "Completed");
 			});
 		}
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Domino;
@@ -48,11 +47,7 @@ namespace RenmeLia.Tests
 			shown = Ui.Answer(() =>
 			{
 				Ui.Find<Button>(office365, "btnStart").PerformClick();
-				while (status.Text != "Completed")
-				{
-					Application.DoEvents();
-					Thread.Sleep(10);
-				}
+				Ui.Pump(() => status.Text == "Completed");
 			});
 			Assert.Contains("Completed", shown.Single());
 			office365.Close();
