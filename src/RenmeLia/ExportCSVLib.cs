@@ -5,7 +5,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using Aspose.Email.Mapi;
 using CsvHelper;
 
@@ -45,20 +44,20 @@ namespace RenmeLia
 
 		public void WriteCalendarRecord(MapiCalendar calendar, int index)
 		{
-			Row(index.ToString(), calendar.Subject, "", "", "", "", "", Recipients(calendar.Attendees.AppointmentRecipients, MapiRecipientType.MAPI_TO), Recipients(calendar.Attendees.AppointmentRecipients, MapiRecipientType.MAPI_CC),
-				Date(calendar.StartDate), Date(calendar.EndDate), calendar.Location, calendar.Body);
+			Row(index.ToString(), calendar.Subject, "", "", "", "", "", PDFCreator.Recipients(calendar.Attendees.AppointmentRecipients, MapiRecipientType.MAPI_TO), PDFCreator.Recipients(calendar.Attendees.AppointmentRecipients, MapiRecipientType.MAPI_CC),
+				PDFCreator.Date(calendar.StartDate), PDFCreator.Date(calendar.EndDate), calendar.Location, calendar.Body);
 		}
 
 		public void WriteTaskRecord(MapiTask task, int index)
 		{
-			Row(index.ToString(), task.Subject, "", "", "", "", "", Recipients(task.Recipients, MapiRecipientType.MAPI_TO), Recipients(task.Recipients, MapiRecipientType.MAPI_CC),
-				Date(task.StartDate), Date(task.DueDate), "", task.Body);
+			Row(index.ToString(), task.Subject, "", "", "", "", "", PDFCreator.Recipients(task.Recipients, MapiRecipientType.MAPI_TO), PDFCreator.Recipients(task.Recipients, MapiRecipientType.MAPI_CC),
+				PDFCreator.Date(task.StartDate), PDFCreator.Date(task.DueDate), "", task.Body);
 		}
 
 		public void WriteMailRecord(MapiMessage message, int index)
 		{
-			Row(index.ToString(), message.Subject, "", "", "", "", PDFCreator.Address(message.SenderName, message.SenderEmailAddress), Recipients(message.Recipients, MapiRecipientType.MAPI_TO), Recipients(message.Recipients, MapiRecipientType.MAPI_CC),
-				Date(message.DeliveryTime), "", "", PDFCreator.BodyText(message));
+			Row(index.ToString(), message.Subject, "", "", "", "", PDFCreator.Address(message.SenderName, message.SenderEmailAddress), PDFCreator.Recipients(message.Recipients, MapiRecipientType.MAPI_TO), PDFCreator.Recipients(message.Recipients, MapiRecipientType.MAPI_CC),
+				PDFCreator.Date(message.DeliveryTime), "", "", PDFCreator.BodyText(message));
 		}
 
 		public void CSVClose()
@@ -71,16 +70,6 @@ namespace RenmeLia
 			foreach (string field in fields)
 				writer.WriteField(field);
 			writer.NextRecord();
-		}
-
-		static string Recipients(MapiRecipientCollection recipients, MapiRecipientType type)
-		{
-			return string.Join("; ", recipients.Where(r => r.RecipientType == type).Select(r => PDFCreator.Address(r.DisplayName, r.EmailAddress)));
-		}
-
-		static string Date(DateTime date)
-		{
-			return date == DateTime.MinValue ? "" : date.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
 		}
 	}
 }

@@ -66,10 +66,8 @@ namespace RenmeLia
 		/// <summary>The message as plain text: header lines, an empty line, then the body.</summary>
 		internal static string MessageText(MapiMessage message)
 		{
-			string to = string.Join("; ", message.Recipients.Where(r => r.RecipientType == MapiRecipientType.MAPI_TO).Select(r => Address(r.DisplayName, r.EmailAddress)));
-			string cc = string.Join("; ", message.Recipients.Where(r => r.RecipientType == MapiRecipientType.MAPI_CC).Select(r => Address(r.DisplayName, r.EmailAddress)));
-			return "From: " + Address(message.SenderName, message.SenderEmailAddress) + "\nTo: " + to + "\nCc: " + cc
-				+ "\nDate: " + (message.DeliveryTime == DateTime.MinValue ? "" : message.DeliveryTime.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture)) + "\nSubject: " + message.Subject + "\n\n" + BodyText(message);
+			return "From: " + Address(message.SenderName, message.SenderEmailAddress) + "\nTo: " + Recipients(message.Recipients, MapiRecipientType.MAPI_TO) + "\nCc: " + Recipients(message.Recipients, MapiRecipientType.MAPI_CC)
+				+ "\nDate: " + Date(message.DeliveryTime) + "\nSubject: " + message.Subject + "\n\n" + BodyText(message);
 		}
 
 		/// <summary>The plain-text body, or else the HTML body with its markup taken out.</summary>
@@ -85,6 +83,18 @@ namespace RenmeLia
 		internal static string Address(string name, string address)
 		{
 			return string.IsNullOrEmpty(name) || name == address ? address ?? "" : name + " <" + address + ">";
+		}
+
+		/// <summary>The recipients of one kind, "; "-separated.</summary>
+		internal static string Recipients(MapiRecipientCollection recipients, MapiRecipientType type)
+		{
+			return string.Join("; ", recipients.Where(r => r.RecipientType == type).Select(r => Address(r.DisplayName, r.EmailAddress)));
+		}
+
+		/// <summary>A time as text; empty when it is not set.</summary>
+		internal static string Date(DateTime date)
+		{
+			return date == DateTime.MinValue ? "" : date.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
 		}
 	}
 }
