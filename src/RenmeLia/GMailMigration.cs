@@ -130,12 +130,12 @@ namespace RenmeLia
             try
             {
 
-                // Rebuilds treeView2 from treeView once for each source file. Each pass adds the
-                // whole tree again and records every node in lstTreeNodes.
+                // Copies treeView, which holds every source file's root, into treeView2 once and
+                // records every node in lstTreeNodes.
+                pleseWaitForFolerlist("Please wait for Domino Message..");
                 foreach (var lstsoc in sourceFileListData)
                 {
                     folderList = lstsoc.FolderList;
-                    pleseWaitForFolerlist("Please wait for Domino Message..");
                     lstsoc.ExportMessageFolderList = folderList;
                 }
                 treeView2.ExpandAll();

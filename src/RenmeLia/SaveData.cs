@@ -2641,12 +2641,12 @@ namespace RenmeLia
 
                 method = StringLookup.kR2cFJps1S(34448);
 
-                // The same tree is rebuilt into treeView1 once per source file, so several sources
-                // give several root copies.
+                // The tree already holds every source file's root, so it is copied into treeView1
+                // once.
+                CreateNameTree(StringLookup.kR2cFJps1S(20226));
                 foreach (sourceFileList ctr in sourceFileListData)
                 {
                     folderList = ctr.FolderList;
-                    CreateNameTree(StringLookup.kR2cFJps1S(20226));
 
                     // Stores the folder list used for the tree on the source entry.
                     ctr.ExportMessageFolderList = folderList;

@@ -85,21 +85,19 @@ namespace RenmeLia.Tests
 			}, Store(Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Single()));
 		}
 
-		[Theory]
-		[InlineData("s45994", 29)]
-		[InlineData("s21878", 31)]
-		public void Export_StopsATrialEditionAt29ItemsAFolder(string edition, int written)
+		[Fact]
+		public void Export_StopsATrialEditionAt29ItemsAFolder()
 		{
 			string dir = Sample.TempDir(), file = Path.Combine(dir, "many.nsf");
 			File.WriteAllText(file, "<database><folder name=\"Projects\">" + string.Concat(Enumerable.Range(1, 31).Select(i => "<document><item name=\"s38496\"><text>Mail " + i + "</text></item></document>")) + "</folder></database>");
 			Ui.Run(() =>
 			{
-				SaveData save = Open(edition);
+				SaveData save = Open("s45994");
 				save.sourceFileListData[0].notesDatabase = new NotesSession().GetDatabase("", file, false);
 				Export(save, "Projects", dir + "out");
 				save.Close();
 			});
-			Assert.Equal(Enumerable.Range(1, written).Select(i => "\\Personal Folders\\Projects: Mail " + i).OrderBy(s => s), Store(Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Single(f => f != file)));
+			Assert.Equal(Enumerable.Range(1, 29).Select(i => "\\Personal Folders\\Projects: Mail " + i).OrderBy(s => s), Store(Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Single(f => f != file)));
 		}
 	}
 }

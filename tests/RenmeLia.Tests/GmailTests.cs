@@ -17,14 +17,16 @@ namespace RenmeLia.Tests
 	/// </summary>
 	public class GmailTests
 	{
-		// Opens the dialog as StartGmailMigration does, over the sample in a trial edition, and
-		// types the local server's account into it.
-		static GMailMigration Open(string password)
+		// Opens the dialog as StartGmailMigration does, over the sample (and a second database when
+		// given) in a trial edition, and types the local server's account into it.
+		static GMailMigration Open(string password, string second = null)
 		{
 			TreeView tree = new TreeView();
 			List<clsFolderList> folders = new List<clsFolderList>();
 			sourceFileList source = Sample.Load(tree, folders);
 			GMailMigration gmail = new GMailMigration { tempPath = Sample.TempDir(), treeView = tree, SoftwareAs = "s45994", folderList = folders, ProductInfo = new Product(), nscnList = new List<SmtpContact>(), sourceFileListData = new List<sourceFileList> { source } };
+			if (second != null)
+				gmail.sourceFileListData.Add(Sample.Load(tree, new List<clsFolderList>(), second));
 			gmail.Show();
 			Ui.Find<TextBox>(gmail, "txtHostNameHI").Text = "127.0.0.1";
 			Ui.Find<TextBox>(gmail, "txtPortNumberHI").Text = "10143";
@@ -77,7 +79,11 @@ namespace RenmeLia.Tests
 		{
 			Ui.Run(() =>
 			{
-				GMailMigration gmail = Open("wrong");
+				// Opened over two databases, the dialog lists each once.
+				string second = Path.Combine(Sample.TempDir(), "second.nsf");
+				File.Copy(Sample.Path, second);
+				GMailMigration gmail = Open("wrong", second);
+				Assert.Equal(new[] { Sample.Path, second }, Ui.Find<TreeView>(gmail, "treeView2").Nodes.Cast<TreeNode>().Select(n => n.Text));
 				List<string> shown = Ui.Answer(() => Ui.Find<Button>(gmail, "btnMigAccN").PerformClick());
 				Assert.Contains("Unable to connect with the given credentials. Kindly Check..", Assert.Single(shown));
 				Assert.Equal("Invalid credentials found", Ui.Find<Label>(gmail, "lblDestAdded").Text);

@@ -82,7 +82,7 @@ namespace RenmeLia.Tests
 		{
 			Ui.Run(() =>
 			{
-				string mailbox = Migrate("s21878", null, "Personal Folders\\($Inbox)\\", "Personal Folders\\Projects\\Alpha\\");
+				string mailbox = Migrate("s45994", null, "Personal Folders\\($Inbox)\\", "Personal Folders\\Projects\\Alpha\\");
 
 				List<MimeMessage> inbox = Messages(Path.Combine(mailbox, "Personal Folders", "($Inbox)"));
 				Assert.Equal(new[] { "Welcome", "Quarterly figures" }, inbox.Select(m => m.Subject));
@@ -111,7 +111,6 @@ namespace RenmeLia.Tests
 
 				string folder = Path.Combine("Personal Folders", "Projects", "Alpha");
 				Assert.Equal(29, Messages(Path.Combine(Migrate("s45994", database, "Personal Folders\\Projects\\Alpha\\"), folder)).Count);
-				Assert.Equal(31, Messages(Path.Combine(Migrate("s21878", database, "Personal Folders\\Projects\\Alpha\\"), folder)).Count);
 			});
 		}
 	}

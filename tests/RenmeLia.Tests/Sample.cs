@@ -31,15 +31,17 @@ namespace RenmeLia.Tests
 		/// Loads the sample much as the main window loads a source: the source with its database,
 		/// exporter and folders, and the folder tree the dialogs are handed (a root node named by
 		/// the file's path; views below it, folders under "Personal Folders"; the main window also
-		/// files some folders, such as ($Inbox), as views by their names).
+		/// files some folders, such as ($Inbox), as views by their names). file, when given, is
+		/// loaded in the sample's place.
 		/// </summary>
-		public static sourceFileList Load(TreeView tree, List<clsFolderList> folders)
+		public static sourceFileList Load(TreeView tree, List<clsFolderList> folders, string file = null)
 		{
+			file = file ?? Path;
 			NotesSession session = new NotesSession();
-			sourceFileList source = new sourceFileList { FilePath = Path, FileName = System.IO.Path.GetFileName(Path) };
-			source.notesDatabase = session.GetDatabase("", Path, false);
+			sourceFileList source = new sourceFileList { FilePath = file, FileName = System.IO.Path.GetFileName(file) };
+			source.notesDatabase = session.GetDatabase("", file, false);
 			source.exporter = session.CreateDXLExporter();
-			TreeNode root = tree.Nodes.Add(Path);
+			TreeNode root = tree.Nodes.Add(file);
 			foreach (NotesView view in (object[])source.notesDatabase.Views)
 			{
 				clsFolderList folder = new clsFolderList { FullPath = view.Name, FolderName = view.Name, MessageCount = view.EntryCount, isFolder = view.IsFolder ? "Folder" : "View" };
