@@ -122,8 +122,8 @@ namespace RenmeLia
 			catch (Exception ex)
 			{
 				// Error text containing 4786 gets a setup hint about the Notes registry entries
-				// and PATH. Either way the method returns whatever NotesFTA holds, which can be an
-				// uninitialized session rather than null.
+				// and PATH. Either way the method returns null, not an uninitialized session.
+				NotesFTA = null;
 				if (ex.Message.Contains("4786"))
 				{
 					var mess = "You don't have a local installation of IBM Lotus Notes." + Environment.NewLine;
@@ -170,8 +170,7 @@ namespace RenmeLia
 					var sourceFile = _loopVariable;
 				 currentFilePath = sourceFile.FilePath;
 					TreeNode rootNode = null;
-					// When the file does not exist, rootNode stays null and the Expand call below
-					// throws.
+					// When the file does not exist, rootNode stays null and nothing is expanded.
 					if (sourceFile .FolderList ==null){
 						if (File.Exists(currentFilePath))
 						{
@@ -189,8 +188,8 @@ namespace RenmeLia
 								rootNode = folderTree.Nodes.Add(currentFilePath);
 							}
 
-							// Folder load errors are swallowed so one bad database does not stop
-							// the other sources.
+							// Folder load errors are shown and the loop goes on, so one bad
+							// database does not stop the other sources.
 							try
 							{
 								LoadFolderList(sourceFile, rootNode);
@@ -198,7 +197,7 @@ namespace RenmeLia
 								// for later message conversion.
 								sourceFile.exporter = dxlExporter;
 							}
-							catch { }
+							catch (Exception ex) { ShowError(ex.Message); }
 						}
 					 
 						if (folderTree.InvokeRequired)
@@ -206,7 +205,7 @@ namespace RenmeLia
 							folderTree.Invoke((MethodInvoker)delegate
 							{
 								progressBar.Value = 0;
-								rootNode.Expand();
+								rootNode?.Expand();
 								folderTree.SelectedNode = rootNode;
 							});
 							
@@ -215,7 +214,7 @@ namespace RenmeLia
 						else
 						{
 							progressBar.Value = 0;
-							rootNode.Expand();
+							rootNode?.Expand();
 							folderTree.SelectedNode = rootNode;
 							
 

@@ -160,9 +160,11 @@ namespace RenmeLia
 			try
 			{
 				// FileMode.Create overwrites an existing file.
-				FileStream filestreamname = new FileStream(filename, FileMode.Create, FileAccess.Write);
-				filestreamname.Write(byteArray, 0, (int)byteArray.Length);
-				filestreamname.Close();
+				using (FileStream filestreamname = new FileStream(filename, FileMode.Create, FileAccess.Write))
+				{
+					filestreamname.Write(byteArray, 0, (int)byteArray.Length);
+					filestreamname.Close();
+				}
 				return true;
 			}
 			catch (Exception exception1)
@@ -177,10 +179,13 @@ namespace RenmeLia
 			string str = "";
 			try
 			{
-				str = (new RichTextBox()
+				using (RichTextBox richTextBox = new RichTextBox()
 				{
 					Rtf = text
-				}).Text;
+				})
+				{
+					str = richTextBox.Text;
+				}
 			}
 			catch
 			{

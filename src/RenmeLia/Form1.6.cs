@@ -692,9 +692,9 @@ namespace RenmeLia
                     string fileName = "";
 
                     string ew = @"<html><head><title></title></head><body><div class=""interaction-bar"" style=""background-color: #F7F7F7; border-radius:4px; border:1px solid #C5C5C5; margin-bottom:5px; padding: 2px; padding-bottom:3px; padding-top:3px;""><div class=""pull-right"" style=""float:right;""><div class=""btn-group"" style=""border-radius: 3px;border: 1px solid #C5C5C5;""><button onclick=""location.reload()"" id=""btnReload"" class=""btn"" style=""background-color:white; color:black; text-align: center; border:0px; border-right: 1px solid #c5c5c5; border-radius: 0px; padding-top: 3px; padding-bottom: 3px; padding-left: 3px; padding-right: 3px;"">Reload</button> <button class=""btn"" style=""background-color:white; color:black; text-align: center; border:0px; padding-top: 3px; padding-bottom: 3px; padding-left: 3px; padding-right: 3px;""  onclick=""printIframe('printer')"">Print</button> </div></div></div> ";
-                    ew = ew + @"<iframe src=""" + vcfFileName + @""" width=""100%"" height=""99%"" ></ iframe > ";
-                    ew = ew + @"<iframe src=""" + szFileName + @""" width=""100%"" height=""99%"" ></ iframe > ";
-                    ew = ew + @"</body><script>function printIframe(id) { var iframe = document.frames ? document.frames[id] : document.getElementById(id); var ifWin = iframe.contentWindow || iframe; iframe.focus(); ifWin.printPage();return false;}</script></html>";
+                    ew = ew + @"<iframe id=""printer"" src=""" + vcfFileName + @""" width=""100%"" height=""99%"" ></iframe> ";
+                    ew = ew + @"<iframe src=""" + szFileName + @""" width=""100%"" height=""99%"" ></iframe> ";
+                    ew = ew + @"</body><script>function printIframe(id) { var iframe = document.frames ? document.frames[id] : document.getElementById(id); var ifWin = iframe.contentWindow || iframe; iframe.focus(); ifWin.print();return false;}</script></html>";
 
 					try
                     {
@@ -778,9 +778,9 @@ namespace RenmeLia
                     string fileName = "";
 
                     string ew = @"<html><head><title></title></head><body><div class=""interaction-bar"" style=""background-color: #F7F7F7; border-radius:4px; border:1px solid #C5C5C5; margin-bottom:5px; padding: 2px; padding-bottom:3px; padding-top:3px;""><div class=""pull-right"" style=""float:right;""><div class=""btn-group"" style=""border-radius: 3px;border: 1px solid #C5C5C5;""><button onclick=""location.reload()"" id=""btnReload"" class=""btn"" style=""background-color:white; color:black; text-align: center; border:0px; border-right: 1px solid #c5c5c5; border-radius: 0px; padding-top: 3px; padding-bottom: 3px; padding-left: 3px; padding-right: 3px;"">Reload</button> <button class=""btn"" style=""background-color:white; color:black; text-align: center; border:0px; padding-top: 3px; padding-bottom: 3px; padding-left: 3px; padding-right: 3px;""  onclick=""printIframe('printer')"">Print</button> </div></div></div> ";
-                    ew = ew + @"<iframe src=""" + vcfFileName + @""" width=""100%"" height=""99%"" ></ iframe > ";
-                    ew = ew + @"<iframe src=""" + szFileName + @""" width=""100%"" height=""99%"" ></ iframe > ";
-                    ew = ew + @"</body><script>function printIframe(id) { var iframe = document.frames ? document.frames[id] : document.getElementById(id); var ifWin = iframe.contentWindow || iframe; iframe.focus(); ifWin.printPage();return false;}</script></html>";
+                    ew = ew + @"<iframe id=""printer"" src=""" + vcfFileName + @""" width=""100%"" height=""99%"" ></iframe> ";
+                    ew = ew + @"<iframe src=""" + szFileName + @""" width=""100%"" height=""99%"" ></iframe> ";
+                    ew = ew + @"</body><script>function printIframe(id) { var iframe = document.frames ? document.frames[id] : document.getElementById(id); var ifWin = iframe.contentWindow || iframe; iframe.focus(); ifWin.print();return false;}</script></html>";
                     try
                     {
                         fileName = TempPath + "temp_Render.html";
@@ -855,9 +855,9 @@ namespace RenmeLia
                     string fileName = "";
 
                     string ew = @"<html><head><title></title></head><body><div class=""interaction-bar"" style=""background-color: #F7F7F7; border-radius:4px; border:1px solid #C5C5C5; margin-bottom:5px; padding: 2px; padding-bottom:3px; padding-top:3px;""><div class=""pull-right"" style=""float:right;""><div class=""btn-group"" style=""border-radius: 3px;border: 1px solid #C5C5C5;""><button onclick=""location.reload()"" id=""btnReload"" class=""btn"" style=""background-color:white; color:black; text-align: center; border:0px; border-right: 1px solid #c5c5c5; border-radius: 0px; padding-top: 3px; padding-bottom: 3px; padding-left: 3px; padding-right: 3px;"">Reload</button> <button class=""btn"" style=""background-color:white; color:black; text-align: center; border:0px; padding-top: 3px; padding-bottom: 3px; padding-left: 3px; padding-right: 3px;""  onclick=""printIframe('printer')"">Print</button> </div></div></div> ";
-                    ew = ew + @"<iframe src=""" + vcfFileName + @""" width=""100%"" height=""99%"" ></ iframe > ";
-                    ew = ew + @"<iframe src=""" + szFileName + @""" width=""100%"" height=""99%"" ></ iframe > ";
-                    ew = ew + @"</body><script>function printIframe(id) { var iframe = document.frames ? document.frames[id] : document.getElementById(id); var ifWin = iframe.contentWindow || iframe; iframe.focus(); ifWin.printPage();return false;}</script></html>";
+                    ew = ew + @"<iframe id=""printer"" src=""" + vcfFileName + @""" width=""100%"" height=""99%"" ></iframe> ";
+                    ew = ew + @"<iframe src=""" + szFileName + @""" width=""100%"" height=""99%"" ></iframe> ";
+                    ew = ew + @"</body><script>function printIframe(id) { var iframe = document.frames ? document.frames[id] : document.getElementById(id); var ifWin = iframe.contentWindow || iframe; iframe.focus(); ifWin.print();return false;}</script></html>";
                     try
                     {
                         fileName = TempPath + "temp_Render.html";

@@ -39,11 +39,11 @@ namespace RenmeLia.Tests
 		{
 			Form notice;
 			Form1 form = Start(out notice);
-			Browse(form, true);
+			Browse(form, Sample.Path);
 			return form;
 		}
 
-		static void Browse(Form1 form, bool addSample)
+		static void Browse(Form1 form, string add)
 		{
 			Ui.Answer(() =>
 			{
@@ -51,8 +51,7 @@ namespace RenmeLia.Tests
 				Ui.Pump(() => Ui.Shown.Any(t => t.Contains("Data Load Successfully")));
 			}, onDialog: d =>
 			{
-				if (addSample)
-					((BrowseLoadDialog)d).sourceFileListData.Add(new sourceFileList { FilePath = Sample.Path, FileName = "sample" });
+				((BrowseLoadDialog)d).sourceFileListData.Add(new sourceFileList { FilePath = add, FileName = Path.GetFileNameWithoutExtension(add) });
 				d.Controls.Find("btnBrowseFolder", true).Cast<Button>().Single(b => b.Text == "Convert").PerformClick();
 			});
 		}
@@ -108,9 +107,11 @@ namespace RenmeLia.Tests
 				Assert.NotNull(Node(form, "($Inbox)"));
 				Assert.NotNull(Node(form, "Personal Folders\\Projects\\Alpha"));
 				Assert.NotNull(Node(form, "s10492"));
-				// Opening the dialog again keeps the sources already loaded in the tree.
-				Browse(form, false);
+				// Opening the dialog again keeps the sources already loaded in the tree; a listed
+				// file that is gone is passed over.
+				Browse(form, Path.Combine(Sample.TempDir(), "gone.nsf"));
 				Assert.NotNull(Node(form, "Personal Folders\\Projects\\Alpha"));
+				Assert.Single(Ui.Find<TreeView>(form, "folderTree").Nodes);
 				form.Dispose();
 			});
 		}
