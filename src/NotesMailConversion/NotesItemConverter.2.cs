@@ -42,7 +42,7 @@ namespace NotesMailConversion
 				{
 					// A null itemName or a null item.Name throws here. Neither case is caught in
 					// this method.
-					if (item.Name.ToLower() == itemName.ToLower())
+					if (item.Name.ToLowerInvariant() == itemName.ToLowerInvariant())
 					{
 						result = item.Value;
 						break;

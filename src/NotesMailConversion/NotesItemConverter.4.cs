@@ -8,8 +8,8 @@ namespace NotesMailConversion
         /// <summary>
         /// Builds one MapiMessage from a Notes view entry by writing the document's fields to a
         /// temporary MIME file, loading it back and then choosing a contact, task, calendar,
-        /// generic-form or mail conversion from the mail server string. A null entry returns an
-        /// empty MapiMessage with no fields set.
+        /// generic-form or mail conversion from the mail server string. A null entry, or one without
+        /// a document, returns an empty MapiMessage with no fields set.
         /// </summary>
         public Aspose.Email.Mapi.MapiMessage ConvertToMapiMessage(Domino.NotesViewEntry e)
         {
@@ -37,7 +37,7 @@ namespace NotesMailConversion
 
             List<RenmeLia.AttachmentList> AttachmentFileList = new List<RenmeLia.AttachmentList>();
 
-            if (e != null)
+            if (e != null && e.Document != null)
             {
                 Domino.NotesDocument doc = e.Document;
 
@@ -137,7 +137,6 @@ namespace NotesMailConversion
                 }
 
 
-                // doc is dereferenced here even though the block above allowed for it being null.
                 if (doc.HasEmbedded)
                 {
                     foreach (Domino.NotesItem item in (object[])doc.Items)
@@ -149,10 +148,9 @@ namespace NotesMailConversion
                         {
                             object[] objVal = (object[])item.Values;
                             string fileName = objVal[0].ToString();
-                            // Only the file-name part is kept, so two attachments with the same
-                            // name in different folders extract to the same path and the later one
-                            // overwrites the earlier.
-                            string strAttachmentFilePath = CombinePathParts(GetBasePath(), System.IO.Path.GetFileName(fileName));
+                            // Only the file-name part is kept, behind a unique id so two attachments
+                            // with the same name extract to paths of their own.
+                            string strAttachmentFilePath = CombinePathParts(GetBasePath(), GenerateUniqueId() + System.IO.Path.GetFileName(fileName));
 
                             RenmeLia.AttachmentList al = new RenmeLia.AttachmentList();
                             al.fileName = fileName;
@@ -301,10 +299,10 @@ namespace NotesMailConversion
                                     body += StringTable.StringLookup.kR2cFJps1S(38534) + ni.Name + StringTable.StringLookup.kR2cFJps1S(38544) + ni.Value + StringTable.StringLookup.kR2cFJps1S(38558);
                                 }
                             }
-                            // This branch sets only the HTML body and never assigns om, so the
-                            // result is the empty MapiMessage from the start, given only the dates
-                            // below.
+                            // The form's items become the HTML body of a message built like the
+                            // mail branch's.
                             msg.HtmlBody = body;
+                            om = Aspose.Email.Mapi.MapiMessage.FromMailMessage(msg);
                         }
                         else
                         {
@@ -340,7 +338,7 @@ namespace NotesMailConversion
                             }
 
 
-                            // Only the mail branch builds om from the loaded MIME message, so it
+                            // The mail branch builds om from the loaded MIME message, so it
                             // carries the recipients and subject written earlier.
                             om = Aspose.Email.Mapi.MapiMessage.FromMailMessage(msg);
                             om.MessageClass = StringTable.StringLookup.kR2cFJps1S(21748);

@@ -120,9 +120,9 @@ namespace NotesMailConversion
 		}
 
 		/// <summary>
-		/// Writes the message to the file named by the first argument and always returns that name,
-		/// even when writing failed. Each address list is filled in its own try block, so one bad
-		/// address drops the rest of that list only.
+		/// Writes the message to the file named by the first argument and returns that name; a
+		/// failed write throws to the caller. Each address list is filled in its own try block, so
+		/// one bad address drops the rest of that list only.
 		/// </summary>
 		private string WriteMimeFile(string e, List<NSFEmailAddress> o, List<NSFEmailAddress> x, List<NSFEmailAddress> y, List<NSFEmailAddress> @as, string by, string cb, object cg)
 		{
@@ -232,6 +232,7 @@ namespace NotesMailConversion
 			}
 			catch
 			{
+				throw;
 			}
 			return e;
 		}
@@ -448,9 +449,9 @@ namespace NotesMailConversion
 			return list;
 		}
 
-		private string DecodeBase64(string e)
+		private string DecodeBase64(string e, string charset)
 		{
-			return Encoding.UTF8.GetString(Convert.FromBase64String(e));
+			return (string.IsNullOrEmpty(charset) ? Encoding.UTF8 : Encoding.GetEncoding(charset)).GetString(Convert.FromBase64String(e));
 		}
 
 		public NSFMessageBody BuildMessageBody(NotesViewEntry e)
@@ -481,7 +482,7 @@ namespace NotesMailConversion
 								{
 									_ = notesMIMEEntity.Encoding;
 									// Parts whose encoding matches this value have their text
-									// Base64-decoded as UTF-8 before it is appended; all other
+									// Base64-decoded in their charset before it is appended; all other
 									// parts are appended as returned. A part that is not valid
 									// Base64 throws out of this loop, and nothing in this method
 									// catches it.
@@ -494,12 +495,12 @@ namespace NotesMailConversion
 												// Bodies are appended, not assigned, so several HTML
 												// or text parts in one message are joined in walk
 												// order.
-												nSFMessageBody.HTMLBody += DecodeBase64(notesMIMEEntity.ContentAsText);
+												nSFMessageBody.HTMLBody += DecodeBase64(notesMIMEEntity.ContentAsText, notesMIMEEntity.Charset);
 											}
 										}
 										else if (notesMIMEEntity.ContentSubType.ToLower().ToString() == StringTable.StringLookup.kR2cFJps1S(36184) && notesMIMEEntity.ContentAsText != null)
 										{
-											nSFMessageBody.TextBody += DecodeBase64(notesMIMEEntity.ContentAsText);
+											nSFMessageBody.TextBody += DecodeBase64(notesMIMEEntity.ContentAsText, notesMIMEEntity.Charset);
 										}
 									}
 									else if (notesMIMEEntity.ContentSubType != null)
@@ -520,13 +521,11 @@ namespace NotesMailConversion
 									if (nextEntity == null)
 									{
 										nextEntity = notesMIMEEntity.GetNextSibling();
-										if (nextEntity == null)
+										NotesMIMEEntity parentEntity = notesMIMEEntity.GetParentEntity();
+										while (nextEntity == null && parentEntity != null)
 										{
-											nextEntity = notesMIMEEntity.GetParentEntity();
-											if (nextEntity != null)
-											{
-												nextEntity = nextEntity.GetNextSibling();
-											}
+											nextEntity = parentEntity.GetNextSibling();
+											parentEntity = parentEntity.GetParentEntity();
 										}
 									}
 								}
@@ -539,12 +538,12 @@ namespace NotesMailConversion
 									{
 										if (mIMEEntity.ContentAsText != null)
 										{
-											nSFMessageBody.HTMLBody += DecodeBase64(mIMEEntity.ContentAsText);
+											nSFMessageBody.HTMLBody += DecodeBase64(mIMEEntity.ContentAsText, mIMEEntity.Charset);
 										}
 									}
 									else if (mIMEEntity.ContentSubType.ToLower().ToString() == StringTable.StringLookup.kR2cFJps1S(36184) && mIMEEntity.ContentAsText != null)
 									{
-										nSFMessageBody.TextBody += DecodeBase64(mIMEEntity.ContentAsText);
+										nSFMessageBody.TextBody += DecodeBase64(mIMEEntity.ContentAsText, mIMEEntity.Charset);
 									}
 								}
 								catch (Exception)

@@ -217,6 +217,11 @@ namespace NotesMailConversion
                 catch
                 {
                 }
+                finally
+                {
+                    if (System.IO.File.Exists(TempFileName))
+                        System.IO.File.Delete(TempFileName);
+                }
             }
             return msg;
         }

@@ -90,6 +90,17 @@ namespace Domino
 			}
 		}
 
+		/// <summary>
+		/// The charset of the content, e.g. "utf-8"; null when the part names none.
+		/// </summary>
+		public string Charset
+		{
+			get
+			{
+				return entity.ContentType.Charset;
+			}
+		}
+
 		public MimeEncoding Encoding
 		{
 			get

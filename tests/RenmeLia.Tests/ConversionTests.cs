@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using Aspose.Email.Mapi;
 using Domino;
@@ -78,6 +80,35 @@ namespace RenmeLia.Tests
 			MapiCalendar calendar = (MapiCalendar)meeting.ToMapiMessageItem();
 			Assert.Equal("Room 2", calendar.Location);
 			Assert.Equal(new DateTime(2024, 3, 8, 10, 0, 0), calendar.StartDate);
+		}
+
+		[Fact]
+		public void ConvertToMapiMessage_KeepsTheItemsOfAGenericForm()
+		{
+			NotesDatabase db = Sample.Open();
+			MapiMessage msg = Converter(db, "s38620").ConvertToMapiMessage(Entry(db, "($Inbox)", 2));
+
+			Assert.Equal("Quarterly figures", msg.Subject);
+			Assert.Contains("carol@example.org", msg.BodyHtml);
+		}
+
+		[Fact]
+		public void ConvertToMapiMessage_GivesAnEmptyMessageForAnEntryWithoutDocument()
+		{
+			NotesDatabase db = Sample.Open();
+			NotesViewEntry category = (NotesViewEntry)Activator.CreateInstance(typeof(NotesViewEntry), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null }, null);
+
+			Assert.Null(Converter(db, "($Inbox)").ConvertToMapiMessage(category).Subject);
+		}
+
+		[Fact]
+		public void ConvertToMapiMessage_ThrowsWhenTheMessageFileCannotBeWritten()
+		{
+			NotesDatabase db = Sample.Open();
+			NotesItemConverter converter = Converter(db, "($Inbox)");
+			converter.SetBasePath(Path.Combine(Sample.TempDir(), "missing"));
+
+			Assert.ThrowsAny<IOException>(() => converter.ConvertToMapiMessage(Entry(db, "($Inbox)", 2)));
 		}
 
 		[Fact]
