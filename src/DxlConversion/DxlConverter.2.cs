@@ -359,7 +359,7 @@ namespace DxlConversion
             text = Swap(text, 6808, 1446);
             text = Swap(text, 6818, 3886);
             text = Swap(text, 6828, 3902);
-            text = Swap(text, 6838, 1424);
+            text = Swap(text, 6838, 3918);
             text = Swap(text, 6848, 1488);
             text = Swap(text, 6858, 1468);
             text = Swap(text, 6868, 3954);
@@ -582,7 +582,6 @@ namespace DxlConversion
             text = Swap(text, 8988, 3782);
             text = Swap(text, 8998, 3806);
             text = Swap(text, 9008, 3828);
-            text = Strip(text, 2382);
             // These Strip calls run after all swaps. They therefore also remove their entries when
             // an earlier replacement produced them, not only when they were in the input.
             text = Strip(text, 9018);

@@ -61,7 +61,7 @@ namespace DxlConversion
                     // applied.
                     if (o.Count > 0)
                     {
-                        for (int i = 0; i < o.Count - 1; i++)
+                        for (int i = 0; i < o.Count; i++)
                         {
                             try
                             {
@@ -171,7 +171,7 @@ namespace DxlConversion
                     text2 = text2.Replace("<![CDATA[", "");
                     text2 = text2.Replace("]]>", "");
                     text2 = text2.Replace("]]", "");
-                    returnObj = returnObj + "<p>" + text2 + "</table>";
+                    returnObj = returnObj + "<p>" + text2 + "</p>";
                 }
                 else if (xmlNode2.Name == "b")
                 {
@@ -180,7 +180,7 @@ namespace DxlConversion
                     text3 = text3.Replace("<![CDATA[", "");
                     text3 = text3.Replace("]]>", "");
                     text3 = text3.Replace("]]", "");
-                    returnObj = returnObj + "<b>" + text3 + "</table>";
+                    returnObj = returnObj + "<b>" + text3 + "</b>";
                 }
                 else if (xmlNode2.Name == "a")
                 {
@@ -189,7 +189,7 @@ namespace DxlConversion
                     text4 = text4.Replace("<![CDATA[", "");
                     text4 = text4.Replace("]]>", "");
                     text4 = text4.Replace("]]", "");
-                    returnObj = returnObj + "<a>" + text4 + "</table>";
+                    returnObj = returnObj + "<a>" + text4 + "</a>";
                 }
                 else if (xmlNode2.Name == "font")
                 {
@@ -207,7 +207,7 @@ namespace DxlConversion
                             }
                         }
                     }
-                    returnObj = returnObj + text5 + "</table>";
+                    returnObj = returnObj + text5;
                 }
                 else
                 {
@@ -216,7 +216,7 @@ namespace DxlConversion
                     text6 = text6.Replace("<![CDATA[", "");
                     text6 = text6.Replace("]]>", "");
                     text6 = text6.Replace("]]", "");
-                    returnObj = returnObj + "<p>" + text6 + "</table>";
+                    returnObj = returnObj + "<p>" + text6 + "</p>";
                 }
             }
             return returnObj;
@@ -254,6 +254,7 @@ namespace DxlConversion
                 }
                 else if (xmlNode2.Name == "sup")
                 {
+                    text += xmlNode2.InnerText;
                     if (flag)
                     {
                         text += Environment.NewLine;
@@ -261,6 +262,7 @@ namespace DxlConversion
                 }
                 else if (xmlNode2.Name == "sub")
                 {
+                    text += xmlNode2.InnerText;
                     if (flag)
                     {
                         text += Environment.NewLine;
@@ -740,7 +742,7 @@ namespace DxlConversion
                                                 // rich text, and the converted markup follows it.
                                                 string text5 = "_EosdHtmlRtf:";
                                                 text5 += this.ExtractNodeText(xmlNode13);
-                                                if (!string.IsNullOrEmpty(text5))
+                                                if (text5 != "_EosdHtmlRtf:")
                                                 {
                                                     list.Add(this.CreateNodeData(string_5, text5, xmlNode13.Name));
                                                 }

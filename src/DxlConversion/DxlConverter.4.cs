@@ -68,16 +68,16 @@ namespace DxlConversion
 									regex = new Regex(StringLookup.kR2cFJps1S(10658));
 									text3 += Environment.NewLine;
 									match = regex.Match(text3.ToLower());
-									if (match.Success)
+								}
+								if (match.Success)
+								{
+									string text4 = match.Value;
+									text4 = text4.Replace(StringLookup.kR2cFJps1S(10534), "");
+									if (!string.IsNullOrEmpty(text4))
 									{
-										string text4 = match.Value;
-										text4 = text4.Replace(StringLookup.kR2cFJps1S(10534), "");
-										if (!string.IsNullOrEmpty(text4))
-										{
-											text4 = text4.Replace(StringLookup.kR2cFJps1S(4258), "");
-											text4 = text4.Trim();
-											encoding = text4;
-										}
+										text4 = text4.Replace(StringLookup.kR2cFJps1S(4258), "");
+										text4 = text4.Trim();
+										encoding = text4;
 									}
 								}
 							}
@@ -230,9 +230,9 @@ namespace DxlConversion
 									}
 								}
 							}
-							// If both exact parses fail, dateTime is still default(DateTime), so
-							// midnight on 1 January 0001 is returned as text.
-							parsedateString = dateTime.ToString();
+							// If both exact parses fail, dateTime is still default(DateTime), and
+							// empty text is returned as for any other failed attempt.
+							parsedateString = dateTime == default(DateTime) ? "" : dateTime.ToString();
 						}
 						else
 						{

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using DxlConversion;
 using Xunit;
@@ -34,6 +36,39 @@ namespace RenmeLia.Tests
 		public void ParseDxlDocument_ReturnsNullOnBrokenXml()
 		{
 			Assert.Null(new DxlConverter().ParseDxlDocument(new[] { "<definition><item name='x'>" }));
+		}
+
+		[Fact]
+		public void ParseDxlDocument_ClosesEachHotspotChildWithItsOwnTag()
+		{
+			string[] lines =
+			{
+				"<definition>",
+				"<item name='Notes'><extinfodata><hotspotresource name='h'><p>one</p><b>two</b><a>three</a><font value='four'/><par>five</par></hotspotresource></extinfodata></item>",
+				"</definition>"
+			};
+			dxlfiledataobject parsed = new DxlConverter().ParseDxlDocument(lines);
+
+			Assert.Equal("_EosdHtmlRtf:name = \"h\" ><p>one</p><b>two</b><a>three</a>four<p>five</p>" + Environment.NewLine, parsed.dxldata.Single(d => d.Key == "Notes").Value);
+		}
+
+		[Fact]
+		public void ReplaceListedTokens_ReplacesEveryListedToken()
+		{
+			object[] args = { "alpha beta", new List<string> { "beta" }, "gamma", "-" };
+			typeof(DxlConverter).GetMethod("ReplaceListedTokens", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+
+			Assert.Equal("alpha gamma", args[0]);
+		}
+
+		[Fact]
+		public void SanitizeText_KeepsEachTransliterationAndFoldsCounterpartsAlike()
+		{
+			DxlConverter converter = new DxlConverter();
+
+			// The string table stand-in gives "s" and the id, so these are search entries 2364 and 6838.
+			Assert.Equal("s2382", converter.SanitizeText("s2364"));
+			Assert.Equal(converter.SanitizeText("s3908"), converter.SanitizeText("s6838"));
 		}
 	}
 }
