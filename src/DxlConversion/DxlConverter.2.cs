@@ -61,6 +61,9 @@ namespace DxlConversion
             text = Swap(text, 2286, 2306);
             text = Swap(text, 2312, 2332);
             text = Swap(text, 2338, 2358);
+            // Entry 2382 is stripped before the swaps that produce it, so only the input's own
+            // occurrences go and the transliterations into it stay.
+            text = Strip(text, 2382);
             text = Swap(text, 2364, 2382);
             text = Swap(text, 2388, 2408);
             text = Swap(text, 2414, 2430);
