@@ -386,11 +386,11 @@ namespace RenmeLia
                 }
                 else if (scheme == "StartTLS")
                 {
-                    client.SecurityOptions = Aspose.Email.Clients.SecurityOptions.SSLAuto;
+                    client.SecurityOptions = Aspose.Email.Clients.SecurityOptions.SSLExplicit;
                 }
                 else if (scheme == "SSL from beginning")
                 {
-                    client.SecurityOptions = Aspose.Email.Clients.SecurityOptions.SSLExplicit;
+                    client.SecurityOptions = Aspose.Email.Clients.SecurityOptions.SSLImplicit;
                 }
                 else if (scheme == "TLS 1.2")
                 {
@@ -556,14 +556,15 @@ namespace RenmeLia
                 {
                     // Appends to whatever folder is currently selected, so
                     // processTestReport_BackupLotus must call SelectFolder before any upload. The
-                    // temp file is deleted only when the append succeeds. On failure the file is
-                    // left behind.
+                    // temp file is deleted either way; a failed append is kept in errorMessage
+                    // for the end of the upload.
                     client.AppendMessage(client.CurrentFolder.Name, filepath);
                     File.Delete(filepath);
                 }
                 catch (Exception ex)
                 {
-
+                    File.Delete(filepath);
+                    errorMessage = ex.Message;
                 }
             }
             catch (Exception ex)
@@ -615,9 +616,9 @@ namespace RenmeLia
 
         private void CreateFolderTree(string destination)
         {
-            // Splits only on Path.DirectorySeparatorChar and rejoins with '\'. Empty segments,
-            // such as those from leading or doubled separators, are skipped.
-            string[] subFolders = destination.Split(new char[] { Path.DirectorySeparatorChar });
+            // Splits on '\' and '/' and rejoins with Gmail's '/'. Empty segments, such as those
+            // from leading or doubled separators, are skipped.
+            string[] subFolders = destination.Split(new char[] { '\\', '/' });
             string str = "";
             foreach (string subFolder in subFolders)
             {
@@ -636,7 +637,7 @@ namespace RenmeLia
                     {
 
                     }
-                    str = str + @"\";
+                    str = str + "/";
                 }
             }
 
@@ -889,13 +890,15 @@ namespace RenmeLia
                                 {
 
                                     // The selected folder is the target of AppendMessage in
-                                    // UploadMessage. If selection fails, uploads go to whichever
-                                    // folder was selected last.
+                                    // UploadMessage. If selection fails, nothing of this folder
+                                    // is uploaded and the error is kept for the end.
                                     client.SelectFolder(gmailMailFolder.Name);
                                     client.SubscribeFolder(client.CurrentFolder.Name);
                                 }
                                 catch (Exception ex)
                                 {
+                                    gmailMailFolder = null;
+                                    errorMessage = ex.Message;
                                 }
                                 if (messageCount > 0)
                                 {
@@ -992,6 +995,8 @@ namespace RenmeLia
         {
             // Runs on the BackgroundWorker thread, so every control change goes through Invoke.
             // Each source file's data is loaded into the fields before its folders are processed.
+            // errorMessage gathers the last failure of this upload for the completion message.
+            errorMessage = "";
             if ((sourceFileListData != null))
             {
                 try
@@ -1044,7 +1049,7 @@ namespace RenmeLia
                             panel.Visible = false;
                             ccLoadinB.Active = false;
                             lblStatus.Text = "Completed";
-                            MessageBox.Show("Completed", ProductInfo.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show(errorMessage == "" ? "Completed" : "Completed with errors: " + errorMessage, ProductInfo.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }));
                     }
                     else
@@ -1058,7 +1063,7 @@ namespace RenmeLia
                         panel.Visible = false;
                         ccLoadinB.Active = false;
                         lblStatus.Text = "Completed";
-                        MessageBox.Show("Completed", ProductInfo.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(errorMessage == "" ? "Completed" : "Completed with errors: " + errorMessage, ProductInfo.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
                 catch

@@ -137,7 +137,7 @@ namespace RenmeLia
                     {
                         // Errors such as a closed connection are swallowed, so a failed insert
                         // gives no sign to the caller.
-                        cmd.ExecuteReader();
+                        cmd.ExecuteNonQuery();
                     }
                 }
             }
@@ -174,7 +174,7 @@ namespace RenmeLia
                         string query = StringTable.StringLookup.kR2cFJps1S(63352) + EscapeSqlText(data.smtp_address) + StringTable.StringLookup.kR2cFJps1S(63432) + EscapeSqlText(data.cn_address) + StringTable.StringLookup.kR2cFJps1S(1468);
                         using (SQLiteCommand cmd = new SQLiteCommand(query, sqlite_conn))
                         {
-                            cmd.ExecuteReader();
+                            cmd.ExecuteNonQuery();
                         }
                     }
                 }
@@ -271,9 +271,11 @@ namespace RenmeLia
                         string sql = StringTable.StringLookup.kR2cFJps1S(63740);
                         try
                         {
-                            SQLiteCommand cmdCeate = (SQLiteCommand)sqlite_conn.CreateCommand();
-                            cmdCeate.CommandText = sql;
-                            cmdCeate.ExecuteNonQuery();
+                            using (SQLiteCommand cmdCeate = (SQLiteCommand)sqlite_conn.CreateCommand())
+                            {
+                                cmdCeate.CommandText = sql;
+                                cmdCeate.ExecuteNonQuery();
+                            }
                         }
                         catch (System.Exception)
                         {

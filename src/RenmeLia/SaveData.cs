@@ -24,6 +24,7 @@ namespace RenmeLia
         string destinationPath;
         System.Threading.Thread exportThread;
         System.Threading.ThreadStart exportThreadStart;
+        bool exportCancelled;
         PersonalStorage _pstOutLookFile;
         FolderInfo pstFolder;
         string itempstName;
@@ -206,11 +207,13 @@ namespace RenmeLia
         /// <summary>
         /// Returns the check state of the first node in TreeviewNodeAfterCheckList whose FullPath
         /// equals sText. A path that is not found, or an unchecked node, gives false. If two nodes
-        /// share a path, only the first one counts.
+        /// share a path, only the first one counts. Once the dialog closes every folder gives
+        /// false, so the export stops.
         /// </summary>
         private bool CheckNodeValue(string sText)
         {
             bool blnValue = false;
+            if (exportCancelled) return false;
                 foreach (TreeNode trr in TreeviewNodeAfterCheckList)
                 {
                     if (trr.FullPath == sText)
@@ -544,7 +547,7 @@ namespace RenmeLia
 
                                         // The bound is inclusive. Notes view entry collections are
                                         // indexed from 1, so the last pass reads entry totalrows.
-                                        while (i <= totalrows)
+                                        while (i <= totalrows && !exportCancelled)
                                         {
                                             splitCount++;
                                             // Splitting needs both the checkbox and a positive
@@ -673,8 +676,8 @@ namespace RenmeLia
 
         /// <summary>
         /// Writes the checked folders into a Notes database through ExportNSFLib. Nothing is
-        /// exported unless the session opens and the first-time setup succeeds, and disconnect runs
-        /// only in that case.
+        /// exported unless the session opens and the first-time setup succeeds; disconnect runs
+        /// whenever the session opened.
         /// </summary>
         void exportIBMdata()
         {
@@ -767,7 +770,7 @@ namespace RenmeLia
 
 
                                                     int i = 1;
-                                                    while (i <= totalrows)
+                                                    while (i <= totalrows && !exportCancelled)
                                                     {
                                                         if (SoftwareAs != StringLookup.kR2cFJps1S(21878))
                                                         {
@@ -861,8 +864,8 @@ namespace RenmeLia
                             }
                         }
                     }
-                    lstExportMail.disconnect();
                 }
+                lstExportMail.disconnect();
             }
            
         }
@@ -975,7 +978,7 @@ namespace RenmeLia
 
 
                                                 int i = 1;
-                                                while (i <= totalrows)
+                                                while (i <= totalrows && !exportCancelled)
                                                 {
                                                     if (SoftwareAs != StringLookup.kR2cFJps1S(21878))
                                                     {
@@ -1198,7 +1201,7 @@ namespace RenmeLia
 
                                         int i = 1;
 
-                                        while (i <= totalrows)
+                                        while (i <= totalrows && !exportCancelled)
                                         {
                                             if (SoftwareAs != StringLookup.kR2cFJps1S(21878))
                                             {
@@ -1675,7 +1678,7 @@ namespace RenmeLia
                                         }
 
                                         int i = 1;
-                                        while (i <= totalrows)
+                                        while (i <= totalrows && !exportCancelled)
                                         {
                                             if (SoftwareAs != StringLookup.kR2cFJps1S(21878))
                                             {
@@ -1848,8 +1851,9 @@ namespace RenmeLia
                         folderList = ctr.FolderList;
                         currsourceFileList = ctr;
 
-                        // A source with no folder list is skipped silently and produces no output.
-                        if (folderList != null)
+                        // A source with no folder list, or any source once the dialog closes, is
+                        // skipped silently and produces no output.
+                        if (folderList != null && !exportCancelled)
                         {
                             if (method == StringLookup.kR2cFJps1S(34448))
                             {
@@ -1890,8 +1894,9 @@ namespace RenmeLia
 
 
                     // The controls are re-enabled and the completion message is shown only after
-                    // every source file is done. Any exception thrown before this point is
-                    // swallowed by the outer catch, which leaves the controls disabled.
+                    // every source file is done, unless the dialog closed. An exception thrown
+                    // before this point is shown by the outer catch, which re-enables them.
+                    if (exportCancelled) return;
                     if (btnOK.InvokeRequired)
                     {
                         btnOK.Invoke(new MethodInvoker(delegate ()
@@ -1934,7 +1939,23 @@ namespace RenmeLia
                     }
                 }
 
-                catch { }
+                catch (Exception ex)
+                {
+                    btnOK.Invoke(new MethodInvoker(delegate ()
+                    {
+                        // After the completion message (opening the folder failed) the controls
+                        // are back already and nothing is shown.
+                        if (btnOK.Enabled) return;
+                        btnOK.Enabled = true;
+                        treeView1.Enabled = true;
+                        gpbx46_1.Enabled = true;
+                        gpbx46_2.Enabled = true;
+                        objListFolderType.Enabled = true;
+                        panelProgress.Visible = false;
+                        LoadingCircle46.Active = false;
+                        MessageBox.Show(ex.Message, ProductInfo.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    }));
+                }
             }
         }
 
@@ -1991,9 +2012,10 @@ namespace RenmeLia
         {
             try
             {
-                FileStream _FileStream = new FileStream(_FileName, FileMode.Create, FileAccess.Write);
-                _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
-                _FileStream.Close();
+                using (FileStream _FileStream = new FileStream(_FileName, FileMode.Create, FileAccess.Write))
+                {
+                    _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
+                }
                 return true;
             }
             catch (Exception _Exception)
@@ -2397,6 +2419,8 @@ namespace RenmeLia
 
         private void frmImport_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // The running export checks this and stops at its next message.
+            exportCancelled = true;
             try
             {
                 if (exportThread != null)

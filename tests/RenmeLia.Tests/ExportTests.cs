@@ -28,11 +28,11 @@ namespace RenmeLia.Tests
 			return save;
 		}
 
-		// Ticks only the named folder, picks dir in the folder dialog (Mono's: its form's owner is
-		// the FolderBrowserDialog), starts and waits for the end; returns the messages shown. The
-		// output folder's name rests on hidden strings and the time of day, so it lands somewhere
-		// under dir's parent: dir is picked inside a fresh temp folder, which the tests search.
-		static List<string> Export(SaveData save, string folder, string dir)
+		// Ticks only the named folder and picks dir in the folder dialog (Mono's: its form's owner
+		// is the FolderBrowserDialog). The output folder's name rests on hidden strings and the time
+		// of day, so it lands somewhere under dir's parent: dir is picked inside a fresh temp folder,
+		// which the tests search.
+		static void Pick(SaveData save, string folder, string dir)
 		{
 			TreeView tree = Ui.Find<TreeView>(save, "s23110");
 			tree.Nodes[0].Checked = false;
@@ -42,6 +42,12 @@ namespace RenmeLia.Tests
 				((FolderBrowserDialog)form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).SelectedPath = dir;
 				form.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
 			});
+		}
+
+		// Picks, starts and waits for the end; returns the messages shown.
+		static List<string> Export(SaveData save, string folder, string dir)
+		{
+			Pick(save, folder, dir);
 			return Ui.Answer(() =>
 			{
 				Ui.Find<Button>(save, "s910").PerformClick();
@@ -98,6 +104,48 @@ namespace RenmeLia.Tests
 				save.Close();
 			});
 			Assert.Equal(Enumerable.Range(1, 29).Select(i => "\\Personal Folders\\Projects: Mail " + i).OrderBy(s => s), Store(Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Single(f => f != file)));
+		}
+
+		[Fact]
+		public void Export_ThatFails_SaysWhyAndGivesTheDialogBack_AndClosingTheDialogStopsIt()
+		{
+			string gone = Sample.TempDir(), dir = Sample.TempDir(), file = Path.Combine(dir, "many.nsf");
+			File.WriteAllText(file, "<database>" + string.Concat(new[] { "($Inbox)", "Projects", "Projects\\Alpha" }.Select(f => "<folder name=\"" + f + "\">" + string.Concat(Enumerable.Range(1, 29).Select(i => "<document><item name=\"s38496\"><text>Mail " + i + "</text></item></document>")) + "</folder>")) + "</database>");
+			List<string> written = null;
+			Ui.Run(() =>
+			{
+				// The picked folder is gone when the export starts.
+				SaveData save = Open("s45994");
+				Pick(save, "Personal Folders", gone + "out");
+				Directory.Delete(gone, true);
+				List<string> shown = Ui.Answer(() =>
+				{
+					Ui.Find<Button>(save, "s910").PerformClick();
+					Ui.Pump(() => Ui.Shown.Count == 2);
+				});
+				Assert.Contains(gone, shown[1]);
+				Assert.True(Ui.Find<Button>(save, "s910").Enabled);
+				save.Close();
+
+				// Closed, as Cancel answered Yes closes it, once the first message is written: the
+				// export stops at the message it is on and keeps what it wrote.
+				save = Open("s45994");
+				save.sourceFileListData[0].notesDatabase = new NotesSession().GetDatabase("", file, false);
+				Pick(save, "Personal Folders", dir + "out");
+				Ui.Answer(() =>
+				{
+					Ui.Find<Button>(save, "s910").PerformClick();
+					Ui.Pump(() => Ui.Find<Label>(save, "s45442").Text.StartsWith("s21890"));
+					save.Close();
+					Ui.Pump(() =>
+					{
+						try { written = Store(Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Single(f => f != file)); }
+						catch (Exception) { }
+						return written != null;
+					});
+				});
+			});
+			Assert.InRange(written.Count, 1, 2);
 		}
 	}
 }

@@ -75,7 +75,7 @@ namespace RenmeLia.Tests
 		}
 
 		[Fact]
-		public void CheckCredential_RefusesAWrongPasswordAndTheUploadWaitsForIt()
+		public void CheckCredential_RefusesAWrongPasswordOrAStartTlsTheServerLacks_AndTheUploadWaitsForIt()
 		{
 			Ui.Run(() =>
 			{
@@ -87,6 +87,12 @@ namespace RenmeLia.Tests
 				List<string> shown = Ui.Answer(() => Ui.Find<Button>(gmail, "btnMigAccN").PerformClick());
 				Assert.Contains("Unable to connect with the given credentials. Kindly Check..", Assert.Single(shown));
 				Assert.Equal("Invalid credentials found", Ui.Find<Label>(gmail, "lblDestAdded").Text);
+
+				// The local server offers no STARTTLS, so a StartTLS connection must not go on in plain text.
+				Ui.Find<TextBox>(gmail, "txtPassword").Text = "secret";
+				Ui.Find<ComboBox>(gmail, "cmbSchemeHI").SelectedItem = "StartTLS";
+				shown = Ui.Answer(() => Ui.Find<Button>(gmail, "btnMigAccN").PerformClick());
+				Assert.Contains("STARTTLS", Assert.Single(shown));
 
 				shown = Ui.Answer(() => Ui.Find<Button>(gmail, "btnLoadFolderHI").PerformClick());
 				Assert.Contains("Please verify gmail credential.", Assert.Single(shown));
