@@ -132,11 +132,15 @@ namespace RenmeLia.Tests
 				save = Open("s45994");
 				save.sourceFileListData[0].notesDatabase = new NotesSession().GetDatabase("", file, false);
 				Pick(save, "Personal Folders", dir + "out");
+				Label wait = Ui.Find<Label>(save, "s45442");
+				wait.TextChanged += delegate
+				{
+					if (wait.Text.StartsWith("s21890"))
+						save.Close();
+				};
 				Ui.Answer(() =>
 				{
 					Ui.Find<Button>(save, "s910").PerformClick();
-					Ui.Pump(() => Ui.Find<Label>(save, "s45442").Text.StartsWith("s21890"));
-					save.Close();
 					Ui.Pump(() =>
 					{
 						try { written = Store(Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Single(f => f != file)); }
@@ -145,7 +149,7 @@ namespace RenmeLia.Tests
 					});
 				});
 			});
-			Assert.InRange(written.Count, 1, 2);
+			Assert.Single(written);
 		}
 	}
 }
