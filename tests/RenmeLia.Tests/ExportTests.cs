@@ -55,6 +55,14 @@ namespace RenmeLia.Tests
 			});
 		}
 
+		// A Notes database file in dir whose named folders each hold count messages, "Mail 1" on.
+		static string Many(string dir, int count, params string[] folders)
+		{
+			string file = Path.Combine(dir, "many.nsf");
+			File.WriteAllText(file, "<database>" + string.Concat(folders.Select(f => "<folder name=\"" + f + "\">" + string.Concat(Enumerable.Range(1, count).Select(i => "<document><item name=\"s38496\"><text>Mail " + i + "</text></item></document>")) + "</folder>")) + "</database>");
+			return file;
+		}
+
 		// Each message of the store file the export wrote, as "folder path: subject".
 		static List<string> Store(string file)
 		{
@@ -94,8 +102,7 @@ namespace RenmeLia.Tests
 		[Fact]
 		public void Export_StopsATrialEditionAt29ItemsAFolder()
 		{
-			string dir = Sample.TempDir(), file = Path.Combine(dir, "many.nsf");
-			File.WriteAllText(file, "<database><folder name=\"Projects\">" + string.Concat(Enumerable.Range(1, 31).Select(i => "<document><item name=\"s38496\"><text>Mail " + i + "</text></item></document>")) + "</folder></database>");
+			string dir = Sample.TempDir(), file = Many(dir, 31, "Projects");
 			Ui.Run(() =>
 			{
 				SaveData save = Open("s45994");
@@ -109,8 +116,7 @@ namespace RenmeLia.Tests
 		[Fact]
 		public void Export_ThatFails_SaysWhyAndGivesTheDialogBack_AndClosingTheDialogStopsIt()
 		{
-			string gone = Sample.TempDir(), dir = Sample.TempDir(), file = Path.Combine(dir, "many.nsf");
-			File.WriteAllText(file, "<database>" + string.Concat(new[] { "($Inbox)", "Projects", "Projects\\Alpha" }.Select(f => "<folder name=\"" + f + "\">" + string.Concat(Enumerable.Range(1, 29).Select(i => "<document><item name=\"s38496\"><text>Mail " + i + "</text></item></document>")) + "</folder>")) + "</database>");
+			string gone = Sample.TempDir(), dir = Sample.TempDir(), file = Many(dir, 29, "($Inbox)", "Projects", "Projects\\Alpha");
 			List<string> written = null;
 			Ui.Run(() =>
 			{
